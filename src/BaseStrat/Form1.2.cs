@@ -5,6 +5,7 @@ using Microsoft.CSharp;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Backtest;
 
 namespace BaseStrat
 {

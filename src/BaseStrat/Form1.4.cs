@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Backtest;
 using System.ComponentModel;
 using System.Linq;
 

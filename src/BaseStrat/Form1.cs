@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics.Eventing;
 using System.Windows.Forms.DataVisualization.Charting;
+using Backtest;
 using System.Globalization;
 using System.Drawing.Imaging;
 using System.Linq;
@@ -19,6 +20,126 @@ namespace BaseStrat
 {
     public partial class Form1 : Form
     {
+        // fichiers et données tick
+        public string FILE_NAME = "";
+        public string FILE_NAME_NEWS = "";
+        public string TypeData = "";
+        public string symbol = "";
+        public double point = 0.0001;
+        public int typepaire = 0;
+        public string[] devises = new string[] { "EUR", "GBP", "JPY", "CHF", "CAD", "AUD", "NZD" };
+        public List<DateTime> datetime = new List<DateTime>();
+        public List<double> bid = new List<double>();
+        public List<double> ask = new List<double>();
+        public int nombreTickdata = 0;
+        public DateTime datedebfile, datefinfile;
+        public int decalInSavingTime, decalOutSavingTime;
+        dateSavings[] savingtime = new dateSavings[2030 - 2006 + 1];
+        public CultureInfo myCultureInfo = new CultureInfo("en-US");
+
+        // news
+        public List<int> datenews = new List<int>();
+        public List<int> timenews = new List<int>();
+        public List<int> IDnews = new List<int>();
+        public List<int> IDnews_trd = new List<int>();
+        public List<string> NewsName = new List<string>();
+        public int nombreNews = 0;
+        public List<int> indicenews_deb = new List<int>();
+        public List<int> indicenews_fin = new List<int>();
+        public List<int> indicenews_news = new List<int>();
+        public int nbretradednews = 0;
+
+        // graphe
+        public string TypeRes = "minutes";
+        public int NbTicks = 5;
+        public int interval = 0;
+        public string typegraph = "line";
+        public DateTime datedebtrace, datefintrace;
+        public bool FullData = true;
+        public bool FastLine = false;
+        public bool AffTrd = false;
+        public System.Data.DataTable pointsTable = new System.Data.DataTable("points");
+        public List<string> pointslistX = new List<string>();
+        public List<double> pointslistY1 = new List<double>();
+        public List<double> pointslistY2 = new List<double>();
+        public int[] tickgraphTrdEnt = new int[20000];
+        public int[] tickgraphTrdExt = new int[20000];
+
+        // progression
+        public int iStart = 0;
+        public int iStart1 = 0;
+        public string Aff_st = "";
+        public string Aff_st0 = "";
+        public int highestPercentageReached = 0;
+
+        // stratégies (plug-ins du dossier strats)
+        public string TypeStrat = "";
+        public int SelectedIndexStrat = 0;
+        public List<string> PathToDll = new List<string>();
+        public Dictionary<string, int> IndicesStrat = new Dictionary<string, int>();
+        public bool[] DllLoaded = new bool[0];
+        public dynamic[] importedstrat = new dynamic[0];
+        public double deltaTdeb0, deltaTfin0, deb0, fin0, TS0, SL0, BE0, TP0, trig0, slip0, nmin0, acc0, Prfb0, BEprf0, accb0;
+        public Param p1_Opti, p2_Opti, p3_Opti, p4_Opti, p5_Opti, p6_Opti, p7_Opti, p8_Opti, p9_Opti;
+        public bool modeOpti = false;
+        public bool BT_bgw = false;
+        public bool eod_ok = false;
+        public bool eow_ok = false;
+        public bool fullbalance = false;
+        public double Com = 7;
+
+        // résultats des backtests
+        public int NbBT = 0;
+        public BT[] BTs = new BT[1];
+        public Trades[][] Trds = new Trades[1][];
+        public List<bal>[] balance = new List<bal>[1];
+        public double bal = 0;
+        public double openprf, openprfBuy, openprfSell;
+        public double DD, DDmax, maxBal;
+        public int nbtrdB, nbtrdS, nbwinB, nbwinS, nblossB, nblossS, nbeqB, nbeqS, nbtrdTot;
+        public int nbextSL, nbextBE, nbextTS, nbextTP, nbextEOW, nbextEOD, nbextTrd1, nbextAccFail;
+        public double TotalGainB, TotalGainS, TotalLossB, TotalLossS, TotalCom;
+        public double MaxGainB, MaxGainS, MaxLossB, MaxLossS;
+        public double last_deltaTdeb, last_deltaTfin;
+        public int mp, mpbuy, mpsell;
+        public string typentbuy, typentsell;
+        public double EntStopBuy, EntStopSell, EntStopBuyReal, EntStopSellReal;
+        public double EntLimBuy, EntLimSell, EntLimBuyReal, EntLimSellReal;
+        public double ExtStopBuyReal, ExtStopSellReal;
+
+        public Form1()
+        {
+            InitializeComponent();
+
+            pointsTable.Columns.Add("D");
+            pointsTable.Columns.Add("H");
+            pointsTable.Columns.Add("L");
+            pointsTable.Columns.Add("O");
+            pointsTable.Columns.Add("C");
+
+            // heure d'été US : 2006 du 1er dimanche d'avril au dernier dimanche d'octobre, puis du
+            // 2e dimanche de mars au 1er dimanche de novembre
+            for (int y = 2006; y <= 2030; y++)
+            {
+                savingtime[y - 2006].monthbegin = (y == 2006) ? 4 : 3;
+                savingtime[y - 2006].daybegin = Dimanche(y, savingtime[y - 2006].monthbegin, (y == 2006) ? 1 : 2);
+                savingtime[y - 2006].monthend = (y == 2006) ? 10 : 11;
+                savingtime[y - 2006].dayend = (y == 2006) ? Dimanche(y, 10, 5) : Dimanche(y, 11, 1);
+            }
+        }
+
+        // jour du n-ième dimanche du mois (le dernier si le mois n'en a pas n)
+        private int Dimanche(int annee, int mois, int n)
+        {
+            int jour = 1 + (7 - (int)new DateTime(annee, mois, 1).DayOfWeek) % 7 + 7 * (n - 1);
+            while (jour > DateTime.DaysInMonth(annee, mois)) jour -= 7;
+            return jour;
+        }
+
+        private void init()
+        {
+        }
+
         private void LoadData(BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e)
         {
             int Year = 0;
@@ -163,8 +284,7 @@ namespace BaseStrat
                         // feed the line-count estimate.
                         if (it <= 100)
                         {
-                            s = sr.ReadLine(); //pour garder le file pointer position bon
-                            bytecount += System.Text.Encoding.ASCII.GetByteCount(s);
+                            bytecount += System.Text.Encoding.ASCII.GetByteCount(s); //octets de la ligne déjà lue
                         }
                         if (it == 100)
                         {

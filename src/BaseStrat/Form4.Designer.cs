@@ -366,6 +366,7 @@ namespace BaseStrat
             title1.Text = "Equity";
             this.chart1.Titles.Add(title1);
             this.chart1.GetToolTipText += new System.EventHandler<System.Windows.Forms.DataVisualization.Charting.ToolTipEventArgs>(this.chart1_GetToolTipText);
+            this.chart1.AxisViewChanged += new System.EventHandler<System.Windows.Forms.DataVisualization.Charting.ViewEventArgs>(this.chart1_AxisViewChanged);
             // 
             // backgroundWorker4
             // 

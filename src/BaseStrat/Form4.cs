@@ -3,6 +3,7 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Backtest;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
