@@ -1,0 +1,107 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BaseStrat.Tests
+{
+    /// <summary>
+    /// Drives the real forms: private members through reflection, background workers and modal
+    /// dialogs through the message loop of the test thread.
+    /// </summary>
+    static class Ui
+    {
+        public static Form1 NewForm1()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var form = new Form1();
+            form.Show();
+            return form;
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, target, EventArgs.Empty);
+        }
+
+        /// <summary>Waits for the worker started by action, and for its RunWorkerCompleted.</summary>
+        public static void RunWorker(Form form, string worker, Action start)
+        {
+            var bw = Get<BackgroundWorker>(form, worker);
+            bool done = false;
+            RunWorkerCompletedEventHandler onDone = (s, e) => done = true;
+            bw.RunWorkerCompleted += onDone;
+            start();
+            var limit = DateTime.Now.AddSeconds(60);
+            while (!done && DateTime.Now < limit)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            bw.RunWorkerCompleted -= onDone;
+            Assert.True(done, worker + " did not complete");
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog of type T once it is shown. Its OK button closes it through
+        /// Form.ActiveForm, which stays null under Xvfb without a window manager, so the answer sets
+        /// DialogResult as that button does.
+        /// </summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        public static string TempFile(string name, params string[] lines)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.WriteAllLines(path, lines);
+            return path;
+        }
+
+        /// <summary>Loads a tick file the way btnLoadTick_Click does once the feed and file are chosen.</summary>
+        public static void Load(Form1 form, string typeData, int decalIn, int decalOut, string path)
+        {
+            form.TypeData = typeData;
+            form.decalInSavingTime = decalIn;
+            form.decalOutSavingTime = decalOut;
+            form.FILE_NAME = path;
+            RunWorker(form, "backgroundWorker2", () => Get<BackgroundWorker>(form, "backgroundWorker2").RunWorkerAsync());
+        }
+    }
+}
