@@ -171,6 +171,7 @@ namespace BaseStrat
             {
                 last_deltaTdeb = deltaTdeb;
                 last_deltaTfin = deltaTfin;
+                GenereIndice(deltaTdeb, deltaTfin);
             }            
             // reset
             resetBT();

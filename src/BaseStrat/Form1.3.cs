@@ -448,7 +448,7 @@ namespace BaseStrat
 		               }
 
 		               // sortie forcee en fin de jdd positions ouvertes, si choix fait, fermeture de tous les trades a la fin du jeu de donnees
-		               if (i == nombreTickdata - 1 && mp != 0)
+		               if (i == nombreTickdata - 2 && mp != 0)
 		               {
 		                  if (mp == 1) UpdateStats(1, EntLimBuy, tprice, EntLimBuyReal, bid[nombreTickdata - 1], "Open", 0, afterI_, nombreTickdata - 1);
 		                  if (mp == -1) UpdateStats(-1, EntLimSell, tprice, EntLimSellReal, ask[nombreTickdata - 1], "Open", 0, afterI_, nombreTickdata - 1);
@@ -910,7 +910,7 @@ namespace BaseStrat
 		            }
 
 		            // sortie forcee en fin de jdd positions ouvertes, si choix fait, fermeture de tous les trades a la fin du jeu de donnees
-		            if (i == nombreTickdata - 1 && mp != 0)
+		            if (i == nombreTickdata - 2 && mp != 0)
 		            {
 		                if (mp == 1) UpdateStats(1, EntStopBuy, tprice, EntStopBuyReal, bid[nombreTickdata - 1], "Open", 0, afterI_, nombreTickdata - 1);
 		                if (mp == -1) UpdateStats(-1, EntStopSell, tprice, EntStopSellReal, ask[nombreTickdata - 1], "Open", 0, afterI_, nombreTickdata - 1);

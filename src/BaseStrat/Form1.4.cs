@@ -379,7 +379,7 @@ namespace BaseStrat
 						}
 					}
 
-						if (i == nombreTickdata-1 && mp != 0)	// last line
+						if (i == nombreTickdata-2 && mp != 0)	// last line
 						{
 							if (mp == 1) UpdateStats(1, EntStopBuy, BE_price, EntStopBuyReal, bid[nombreTickdata-1], "Open", 0, iB, nombreTickdata-1);
 							if (mp == -1) UpdateStats(-1, EntStopSell, BE_price, EntStopSellReal, ask[nombreTickdata-1], "Open", 0, iS, nombreTickdata-1);
@@ -786,7 +786,7 @@ namespace BaseStrat
 						}
 					}
 
-					if (i == nombreTickdata-1 && (mpbuy != 0 || mpsell !=0))	// last line
+					if (i == nombreTickdata-2 && (mpbuy != 0 || mpsell !=0))	// last line
 					{
 						if (mpbuy == 1) UpdateStats(1, EntStopBuy, BE_Buy_price, EntStopBuyReal, bid[nombreTickdata-1], "Open", 0, iB, nombreTickdata-1);
 						if (mpsell == -1) UpdateStats(-1, EntStopSell, BE_Sell_price, EntStopSellReal, ask[nombreTickdata-1], "Open", 0, iS, nombreTickdata-1);

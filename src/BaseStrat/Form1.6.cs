@@ -441,10 +441,10 @@ namespace BaseStrat
                     switch (line[0])
                     {
                         case "strat":
-                            TypeStrat = line[1];
-                            // Setting SelectedIndex raises comboBoxStrat_SelectedIndexChanged. The
-                            // name must be a key in IndicesStrat, otherwise the lookup throws.
-                            comboBoxStrat.SelectedIndex = IndicesStrat[TypeStrat];
+                            // Setting SelectedIndex raises comboBoxStrat_SelectedIndexChanged, which
+                            // loads the plug-in and its grid rows and sets TypeStrat. The name must
+                            // be a key in IndicesStrat, otherwise the lookup throws.
+                            comboBoxStrat.SelectedIndex = IndicesStrat[line[1]];
                             break;
                         case "param":
                             // The row index comes from the file. Cells 0 to 4 take fields 2 to 6,

@@ -77,8 +77,8 @@ namespace BaseStrat
         public int SelectedIndexStrat = 0;
         public List<string> PathToDll = new List<string>();
         public Dictionary<string, int> IndicesStrat = new Dictionary<string, int>();
-        public bool[] DllLoaded = new bool[0];
-        public dynamic[] importedstrat = new dynamic[0];
+        public bool[] DllLoaded;
+        public dynamic[] importedstrat;
         public double deltaTdeb0, deltaTfin0, deb0, fin0, TS0, SL0, BE0, TP0, trig0, slip0, nmin0, acc0, Prfb0, BEprf0, accb0;
         public Param p1_Opti, p2_Opti, p3_Opti, p4_Opti, p5_Opti, p6_Opti, p7_Opti, p8_Opti, p9_Opti;
         public bool modeOpti = false;
@@ -126,6 +126,26 @@ namespace BaseStrat
                 savingtime[y - 2006].monthend = (y == 2006) ? 10 : 11;
                 savingtime[y - 2006].dayend = (y == 2006) ? Dimanche(y, 10, 5) : Dimanche(y, 11, 1);
             }
+
+            // stratégies : chaque type public codestrat des DLL du dossier strats (à côté du programme),
+            // nommé par son namespace
+            string dossierStrats = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "strats");
+            if (Directory.Exists(dossierStrats))
+            {
+                foreach (string dll in Directory.GetFiles(dossierStrats, "*.dll"))
+                {
+                    foreach (Type type in System.Reflection.Assembly.LoadFile(dll).GetExportedTypes())
+                    {
+                        if (type.Name == "codestrat")
+                        {
+                            IndicesStrat[type.Namespace] = comboBoxStrat.Items.Add(type.Namespace);
+                            PathToDll.Add(dll);
+                        }
+                    }
+                }
+            }
+            DllLoaded = new bool[PathToDll.Count];
+            importedstrat = new dynamic[PathToDll.Count];
         }
 
         // jour du n-ième dimanche du mois (le dernier si le mois n'en a pas n)
@@ -138,6 +158,7 @@ namespace BaseStrat
 
         private void init()
         {
+            AfficheParams();
         }
 
         private void LoadData(BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e)

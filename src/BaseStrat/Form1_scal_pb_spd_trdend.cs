@@ -109,12 +109,11 @@ namespace BaseStrat
                     if (typeExt!="Open") nbwinS++;
                 }
             }
-            // This equality test leaves out the sens factor, unlike the tests before and after it,
-            // and it compares two doubles exactly.
-            if ((extR - entR) * scaling == Com)
+            // Exact break-even: the gross result equals the commission (an exact double comparison).
+            if (sens * (extR - entR) * scaling == Com)
             {
-                if (sens == 1) nbeqB++;
-                if (sens == -1) nbeqS++;
+                if (sens == 1) { nbtrdB++; nbeqB++; }
+                if (sens == -1) { nbtrdS++; nbeqS++; }
             }
             if (sens * (extR - entR) * scaling < Com)
             {

@@ -13,7 +13,7 @@ namespace BaseStrat.Tests
         {
             Form1 form = Ui.NewForm1();
             // five lines: the first hundred lines are all read, an odd count included
-            Ui.Load(form, "truefx", -4, -5, Ui.TempFile("EURUSD-2014-03.csv",
+            Ui.Load(form, "truefx", Ui.TempFile("EURUSD-2014-03.csv",
                 "EUR/USD,20140312 14:05:09.250,1.38701,1.38712",
                 "EUR/USD,20140312 14:05:10.000,1.38702,1.38713",
                 "EUR/USD,20140312 14:05:11.000,1.38703,1.38714",
@@ -35,7 +35,7 @@ namespace BaseStrat.Tests
         public void LoadsDukaTicksInWinterTime()
         {
             Form1 form = Ui.NewForm1();
-            Ui.Load(form, "duka", -3, -4, Ui.TempFile("USDJPY_ticks.csv",
+            Ui.Load(form, "duka", Ui.TempFile("USDJPY_ticks.csv",
                 "20140115 08:00:00.100,104.512,104.525",
                 "20140115 08:00:01.200,104.513,104.526"));
 
@@ -50,7 +50,7 @@ namespace BaseStrat.Tests
         public void LoadsFxcmTicksAfterTheirHeader()
         {
             Form1 form = Ui.NewForm1();
-            Ui.Load(form, "fxcm", -4, -5, Ui.TempFile("GBPUSD.csv",
+            Ui.Load(form, "fxcm", Ui.TempFile("GBPUSD.csv",
                 "DateTime,Bid,Ask",
                 "10.06.2014 15:30:00,1.67801,1.67815",
                 "10.06.2014 15:30:02,1.67803,1.67817"));
@@ -77,7 +77,7 @@ namespace BaseStrat.Tests
         public void TracesMinuteCandlesticksAndSingleTickLines()
         {
             Form1 form = Ui.NewForm1();
-            Ui.Load(form, "duka", -3, -4, Ui.TempFile("EURUSD.csv",
+            Ui.Load(form, "duka", Ui.TempFile("EURUSD.csv",
                 "20140115 14:00:00.000,1.3600,1.3601",
                 "20140115 14:00:20.000,1.3605,1.3606",
                 "20140115 14:00:40.000,1.3598,1.3599",

@@ -76,7 +76,7 @@ namespace BaseStrat.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (dialog == null) return;
                 timer.Stop();
                 timer.Dispose();
@@ -94,14 +94,26 @@ namespace BaseStrat.Tests
             return path;
         }
 
-        /// <summary>Loads a tick file the way btnLoadTick_Click does once the feed and file are chosen.</summary>
-        public static void Load(Form1 form, string typeData, int decalIn, int decalOut, string path)
+        /// <summary>Answers the next file dialog with path, typed into its file name box.</summary>
+        public static void AnswerFile(string path)
         {
-            form.TypeData = typeData;
-            form.decalInSavingTime = decalIn;
-            form.decalOutSavingTime = decalOut;
-            form.FILE_NAME = path;
-            RunWorker(form, "backgroundWorker2", () => Get<BackgroundWorker>(form, "backgroundWorker2").RunWorkerAsync());
+            Answer<Form>(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
+        /// <summary>Loads a tick file through the Load button, its feed choice and its file dialog.</summary>
+        public static void Load(Form1 form, string feed, string path)
+        {
+            Answer<TypeDataForm>(dialog =>
+            {
+                Get<RadioButton>(dialog, feed).Checked = true;
+                dialog.DialogResult = DialogResult.OK;
+                AnswerFile(path);
+            });
+            RunWorker(form, "backgroundWorker2", () => Click(form, "btnLoadTick_Click"));
         }
     }
 }
