@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -92,6 +93,58 @@ namespace BaseStrat.Tests
             string path = Path.Combine(dir, name);
             File.WriteAllLines(path, lines);
             return path;
+        }
+
+        /// <summary>
+        /// Writes a duka tick file from "yyyymmdd hh:mm:ss bid" lines in New York winter time
+        /// (GMT - 4 for that feed); the ask is the bid plus one point.
+        /// </summary>
+        public static string Ticks(string name, params string[] ticks)
+        {
+            return TempFile(name, ticks.Select(t =>
+            {
+                string[] f = t.Split(' ');
+                DateTime gmt = DateTime.ParseExact(f[0] + " " + f[1], "yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture).AddHours(4);
+                double bid = double.Parse(f[2], CultureInfo.InvariantCulture);
+                return gmt.ToString("yyyyMMdd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "," + f[2] + "," + (bid + 0.0001).ToString("0.00000", CultureInfo.InvariantCulture);
+            }).ToArray());
+        }
+
+        /// <summary>A started Form1 with the ticks loaded and the strategy chosen.</summary>
+        public static Form1 Ready(string strategy, params string[] ticks)
+        {
+            Form1 form = NewForm1();
+            Load(form, "duka", Ticks("EURUSD.csv", ticks));
+            Get<ComboBox>(form, "comboBoxStrat").SelectedIndex = form.IndicesStrat[strategy];
+            return form;
+        }
+
+        /// <summary>Sets the value column of parameter rows 1 to 9.</summary>
+        public static void Params(Form1 form, params double[] values)
+        {
+            var grid = Get<DataGridView>(form, "dataGridView2");
+            for (int i = 0; i < values.Length; i++)
+                grid.Rows[i + 1].Cells[1].Value = values[i];
+        }
+
+        /// <summary>Runs the Backtest button, with Form1's own engine when bgw is true.</summary>
+        public static void Backtest(Form1 form, bool bgw)
+        {
+            Get<CheckBox>(form, "checkBGW").Checked = bgw;
+            if (bgw) RunWorker(form, "backgroundWorker3", () => Click(form, "btnBackTest_Click"));
+            else Click(form, "btnBackTest_Click");
+        }
+
+        /// <summary>The cells of the results grid row whose label is name.</summary>
+        public static string[] Result(Form1 form, string name)
+        {
+            DataGridViewRow row = Get<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == name);
+            return row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value, CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        public static Backtest.Trades[] Trades(Form1 form)
+        {
+            return form.Trds[form.NbBT - 1].Take(form.nbtrdTot).ToArray();
         }
 
         /// <summary>Answers the next file dialog with path, typed into its file name box.</summary>
