@@ -158,7 +158,7 @@ namespace BaseStrat.Tests
             Assert.Equal(new[] { 3, 6 }, Ui.Trades(form).Select(t => t.ntickext));
         }
 
-        static Form1 PluginBacktest()
+        internal static Form1 PluginBacktest()
         {
             // window 10:00-10:05: buys at the first tick, takes 10 points of profit, then buys the
             // next day and leaves at the end of its window
