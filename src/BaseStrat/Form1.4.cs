@@ -840,9 +840,322 @@ namespace BaseStrat
 			
 		}
 
+		/* BT acc3mars - entrée par accélération comme acc; sorties SL, BE (+BEprf), Trd1 (Prfb) et accordéon (AccFail) */
 		void BT_acc3mars_bgw(BackgroundWorker worker, DoWorkEventArgs e,  double p1, double p2, double p3, double p4, double p5, double p6, double p7, double p8, double p9)
 		{
+			int iB=0, iS=0;
+			int iBreal=0,iSreal=0;
+			int lastTickTime = 0;
+			double deltaTdeb, deltaTfin, Prfb, SL, BE, BEprf, accb, slip, ACC;
+			double deltaP = 0, triggerT = 1, delta = 3;
+			double deltaTick;
+			double slope = 0;
+			bool doACC = false;
+			bool BEok = false;
+			bool accbok = false;	// profit accb atteint : l'accordéon ne ferme plus
+			bool accFail = false;
+			double devise = 0;
+			double SL_price=0, BE_price=0, stopPrice=0;
 
+			int indDB;
+			int iD1 = 0, iD2 = 0;
+			int iTso;
+			worker.ReportProgress(0);
+
+			deltaTdeb = 10000 * Math.Floor(p1/100) + 100*(p1-100*Math.Floor(p1/100));
+			deltaTfin = 10000 * Math.Floor(Convert.ToDouble(p2)/100) + 100*(p2-100*Math.Floor(p2/100));
+			Prfb = p3;
+			SL = p4;
+			BE = p5;
+			BEprf = p6;
+			accb = p7;
+			slip = p8;
+			ACC = p9;
+			NbBT++;
+			resetBT();
+
+			for (int i = 1; i < nombreTickdata - 1; i++) // for each tick
+			{
+				if (worker.CancellationPending)
+				{
+					e.Cancel = true;
+					break;
+				}
+				if (i == 1)
+				{
+					iStart = System.Environment.TickCount;
+					Aff_st = "Calculate...\nNombre de ticks : " + nombreTickdata.ToString();
+				}
+
+				int percentageComplete = (int)(100.0f * i / nombreTickdata);
+				if (i < 200000) // first 200.000 ticks
+					Aff_st = "Calculate...";
+
+				if (i == 200000)
+				{
+					int deltaT = System.Environment.TickCount - iStart;
+					double deltaS = Convert.ToDouble(deltaT) / 1000;
+					deltaS = deltaS * nombreTickdata / 200000;
+					if (Math.Floor(deltaS/60) != 0) Aff_st0 = "Calculate...\nNombre de ticks : " + nombreTickdata.ToString() + "\ndurée estimée = " + Math.Floor(deltaS/60).ToString() + " mn " + Math.Round(deltaS-60*Math.Floor(deltaS/60),1).ToString() + " s";
+					if (Math.Floor(deltaS/60) == 0) Aff_st0 = "Calculate...\nNombre de ticks : " + nombreTickdata.ToString() + "\ndurée estimée = " + Math.Round(deltaS,1).ToString() + " s";
+					Aff_st = Aff_st0 + "\ntick n° " + i.ToString();
+				}
+				if (i > 200000)
+				{
+					Aff_st = Aff_st0 + "\ntick n° " + i.ToString();
+				}
+
+				if (percentageComplete > highestPercentageReached) {
+					highestPercentageReached = percentageComplete;
+					worker.ReportProgress(percentageComplete);
+				}
+
+				iTso = ConvertDateTimeToTimeInt(datetime[i-1],false);
+				if (deltaTdeb <= deltaTfin) doACC = (iTso >= deltaTdeb) && (iTso <= deltaTfin);
+				if (deltaTdeb > deltaTfin) doACC = (iTso >= deltaTdeb) || (iTso <= deltaTfin);
+
+				if (doACC == false)
+				{		// hors plage acc
+					deltaP = 0;	// remise à zero slope
+					lastTickTime = 0;	// remise à zero compteur tick accel  (sup à 1 sec)
+				}
+
+				// The slope is measured as for acc, also while a position is open: that measure
+				// drives the accordion exit below.
+				accFail = false;
+				if (doACC)
+				{
+					if (mp == 0)
+					{
+						BEok = false;
+						accbok = false;
+					}
+					iSreal = ConvertDateTimeToDateInt(datetime[i-1]);
+					iBreal = ConvertDateTimeToDateInt(datetime[i]);
+					indDB = ConvertDateTimeToTimeInt(datetime[i],true);
+					if (iBreal == iSreal)
+					{
+						slope = bid[i] - deltaP;	// slope = variation de prix
+						deltaTick = (indDB - lastTickTime)/1000;
+					}
+					else
+					{
+						lastTickTime = indDB;
+						deltaTick = 0;
+						slope = 0;
+					}
+
+					if (deltaTick >= triggerT)	// only if delta time ticks >= 1 sec (valeur de triggerT)
+					{
+						if (mp == 0)
+						{
+							if ((deltaP != 0) && (Math.Abs(slope)/deltaTick > ACC*point) && (ask[i]-bid[i] < delta*point)) // acceleration
+							{
+								if (slope > 0)
+								{
+									mp = 1;				// 1 position ouverte
+									iB = i;				// i tick ouverture
+									EntStopBuy = ask[i];			// prix ouverture
+									EntStopBuyReal = ask[i] + slip*point;
+									if (SL > 0) SL_price = Math.Min(EntStopBuyReal-SL*point,(bid[i]-5*point));	// SL numérique (0 = pas de SL)
+									else SL_price = 0;
+								}
+								if (slope < 0)
+								{
+									mp = -1;
+									iS = i;
+									EntStopSell = bid[i];
+									EntStopSellReal = bid[i] - slip*point;
+									if (SL > 0) SL_price = Math.Max(EntStopSellReal+SL*point,(ask[i]+5*point));
+									else SL_price = 0;
+								}
+							}
+						}
+						else if (deltaP != 0)
+						{
+							// accordéon : la pente n'est plus au-dessus de acc points par seconde dans le sens de la position
+							accFail = (mp*slope/deltaTick <= ACC*point);
+						}
+						deltaP = bid[i];
+						lastTickTime = indDB;
+					}
+				}
+
+				if (fullbalance == true)	// balance flottante
+				{
+					if (mp == 1) UpdateBalance(1,EntStopBuyReal,bid[i],i);
+					if (mp == -1) UpdateBalance(-1,EntStopSellReal,ask[i],i);
+					if (mp == 0) UpdateBalance(0,0,0,i);	// pas de ticks le we!
+				}
+
+				if (mp != 0)
+				{
+					iD1 = ConvertDateTimeToDateInt(datetime[i+1]);
+					iD2 = ConvertDateTimeToDateInt(datetime[i]);
+					if (i < nombreTickdata - 1 && (iD1 != iD2))	// fin de journée
+					{
+						string dayDatetime = datetime[i+1].DayOfWeek.ToString(); // dayDatetime = "Sunday"
+						if (eow_ok || eod_ok)
+						{
+							if (dayDatetime == "Sunday" || eod_ok)	// fin de semaine ou fin de journee
+							{
+								if (mp == 1)
+								{
+									if (!(fullbalance)) UpdateBalance(1,EntStopBuyReal,bid[i],i);
+									ExtStopBuyReal = bid[i];
+									mp = 0;
+									if (BEok) stopPrice = BE_price; else stopPrice = SL_price;
+									if (eod_ok)	UpdateStats(1, EntStopBuy, stopPrice, EntStopBuyReal, ExtStopBuyReal, "EOD", 0, iB, i);
+									else if (eow_ok)	UpdateStats(1, EntStopBuy, stopPrice, EntStopBuyReal, ExtStopBuyReal, "EOW", 0, iB, i);
+								}
+								if (mp == -1)
+								{
+									if (!(fullbalance)) UpdateBalance(-1,EntStopSellReal,ask[i],i);
+									ExtStopSellReal = ask[i];
+									mp = 0;
+									if (BEok) stopPrice = BE_price; else stopPrice = SL_price;
+									if (eod_ok)	UpdateStats(-1, EntStopSell, stopPrice, EntStopSellReal, ExtStopSellReal, "EOD", 0, iS, i);
+									else if (eow_ok)	UpdateStats(-1, EntStopSell, stopPrice, EntStopSellReal, ExtStopSellReal, "EOW", 0, iS, i);
+								}
+							}
+						}
+					}
+
+					if (mp == 1)	// position ouverte
+					{
+						if (!(fullbalance)) UpdateBalance(1,EntStopBuyReal,bid[i],i);
+
+						if (typepaire == 1) devise = 100000/bid[i];
+						else devise = 100000;
+
+						// Exits in this order: stop loss, break-even, first target, accordion.
+						if (SL_price != 0 &&  bid[i] <= SL_price)	// stop loss
+						{
+							ExtStopBuyReal = bid[i];
+							mp = 0;
+							UpdateStats(1, EntStopBuy, SL_price, EntStopBuyReal, ExtStopBuyReal, "SL", 0, iB, i);
+						}
+	// break even à + BE points, sortie à + BEprf points
+						if (BE > 0 && bid[i] >= (EntStopBuyReal + BE*point) && BEok == false && mp != 0)
+						{
+							BEok = true;
+							BE_price = EntStopBuyReal + BEprf*point + Com/devise;
+						}
+						if (BEok == true && bid[i] <= BE_price && mp != 0)
+						{
+							ExtStopBuyReal = bid[i];
+							mp = 0;
+							UpdateStats(1, EntStopBuy, BE_price, EntStopBuyReal, ExtStopBuyReal, "BE", 0, iB, i);
+						}
+	// premier objectif à + Prfb points
+						if (Prfb > 0 && bid[i] >= (EntStopBuyReal + Prfb*point + Com/devise) && mp != 0)
+						{
+							ExtStopBuyReal = bid[i];
+							mp = 0;
+							UpdateStats(1, EntStopBuy, (EntStopBuyReal + Prfb*point + Com/devise), EntStopBuyReal, ExtStopBuyReal, "Trd1", 0, iB, i);
+						}
+	// accordéon tant que le profit n'a pas atteint accb points
+						if (bid[i] >= EntStopBuyReal + accb*point) accbok = true;
+						if (accFail && accbok == false && mp != 0)
+						{
+							ExtStopBuyReal = bid[i];
+							mp = 0;
+							UpdateStats(1, EntStopBuy, ExtStopBuyReal, EntStopBuyReal, ExtStopBuyReal, "AccFail", 0, iB, i);
+						}
+					}
+
+					if (mp == -1)	// position ouverte
+					{
+						if (!(fullbalance)) UpdateBalance(-1,EntStopSellReal,ask[i],i);
+
+						if (typepaire == 1) devise = 100000/ask[i];
+						else devise = 100000;
+
+						if (SL_price != 0 &&  ask[i] >= SL_price)	// stop loss
+						{
+							ExtStopSellReal = ask[i];
+							mp = 0;
+							UpdateStats(-1, EntStopSell, SL_price, EntStopSellReal, ExtStopSellReal, "SL", 0, iS, i);
+						}
+
+						if (BE > 0 && ask[i] <= (EntStopSellReal - BE*point) && BEok == false && mp != 0)
+						{
+							BEok = true;
+							BE_price = EntStopSellReal - BEprf*point - Com/devise;
+						}
+						if (BEok == true && ask[i] >= BE_price && mp != 0)
+						{
+							ExtStopSellReal = ask[i];
+							mp = 0;
+							UpdateStats(-1, EntStopSell, BE_price, EntStopSellReal, ExtStopSellReal, "BE", 0, iS, i);
+						}
+
+						if (Prfb > 0 && ask[i] <= (EntStopSellReal - Prfb*point - Com/devise) && mp != 0)
+						{
+							ExtStopSellReal = ask[i];
+							mp = 0;
+							UpdateStats(-1, EntStopSell, (EntStopSellReal - Prfb*point - Com/devise), EntStopSellReal, ExtStopSellReal, "Trd1", 0, iS, i);
+						}
+
+						if (ask[i] <= EntStopSellReal - accb*point) accbok = true;
+						if (accFail && accbok == false && mp != 0)
+						{
+							ExtStopSellReal = ask[i];
+							mp = 0;
+							UpdateStats(-1, EntStopSell, ExtStopSellReal, EntStopSellReal, ExtStopSellReal, "AccFail", 0, iS, i);
+						}
+					}
+
+					if (i == nombreTickdata-2 && mp != 0)	// last line
+					{
+						if (mp == 1) UpdateStats(1, EntStopBuy, BE_price, EntStopBuyReal, bid[nombreTickdata-1], "Open", 0, iB, nombreTickdata-1);
+						if (mp == -1) UpdateStats(-1, EntStopSell, BE_price, EntStopSellReal, ask[nombreTickdata-1], "Open", 0, iS, nombreTickdata-1);
+					}
+				}
+
+			}
+
+			BTs[NbBT-1].Equity = bal+openprf;
+			BTs[NbBT-1].ClosePrf=bal;
+			BTs[NbBT-1].OpenPrf = openprf;
+			BTs[NbBT-1].DDMax = DDmax;
+			BTs[NbBT-1].nbTrd = nbtrdB+nbtrdS;
+
+			BTs[NbBT-1].nbtrdB = nbtrdB;
+			BTs[NbBT-1].nbwinB = nbwinB;
+			BTs[NbBT-1].nblossB = nblossB;
+			BTs[NbBT-1].nbeqB = nbeqB;
+			BTs[NbBT-1].TotalGainB = TotalGainB;
+			BTs[NbBT-1].TotalLossB = TotalLossB;
+
+			BTs[NbBT-1].nbtrdS = nbtrdS;
+			BTs[NbBT-1].nbwinS = nbwinS;
+			BTs[NbBT-1].nblossS = nblossS;
+			BTs[NbBT-1].nbeqS = nbeqS;
+			BTs[NbBT-1].TotalGainS = TotalGainS;
+			BTs[NbBT-1].TotalLossS = TotalLossS;
+
+			BTs[NbBT-1].TotalCom = TotalCom;
+
+			BTs[NbBT-1].Trds = Trds[NbBT-1];
+			BTs[NbBT-1].balance = balance[NbBT-1];
+
+			BTs[NbBT-1].deltaTdeb = p1;
+			BTs[NbBT-1].deltaTfin = p2;
+			BTs[NbBT-1].Prfb = p3;
+			BTs[NbBT-1].SL = p4;
+			BTs[NbBT-1].BE = p5;
+			BTs[NbBT-1].BEprf = p6;
+			BTs[NbBT-1].ACCb = p7;
+			BTs[NbBT-1].slip = p8;
+			BTs[NbBT-1].ACC = p9;
+
+			BTs[NbBT-1].nbSL = nbextSL;
+			BTs[NbBT-1].nbBE = nbextBE;
+			BTs[NbBT-1].nbEOW = nbextEOW;
+			BTs[NbBT-1].nbEOD = nbextEOD;
+			BTs[NbBT-1].nbTrd1 = nbextTrd1;
+			BTs[NbBT-1].nbAccFail = nbextAccFail;
 		}
 		
 		/* BT - init variables */

@@ -270,7 +270,14 @@ namespace BaseStrat
                 dataGridView1.Rows.Add("ClosePrf", Math.Round(bal, 2), "nbTS", nbextTS);
                 dataGridView1.Rows.Add("OpenPrf", Math.Round(openprf, 2), "nbSL", nbextSL);
                 dataGridView1.Rows.Add("DDMax", Math.Round(DDmax, 2), "nbBE", nbextBE);
-                dataGridView1.Rows.Add("TotalCom", TotalCom, "nbTP", nbextTP);
+                if (TypeStrat != "acc3mars")
+                {
+                    dataGridView1.Rows.Add("TotalCom", TotalCom, "nbTP", nbextTP);
+                }
+                else
+                {
+                    dataGridView1.Rows.Add("TotalCom", TotalCom, "nbTrd1", nbextTrd1);
+                }
                 // TickCount difference in milliseconds. It stays correct across the 32-bit
                 // wraparound as long as the run is shorter than about 24.8 days.
                 int x = Environment.TickCount - iStart;
