@@ -88,7 +88,7 @@ namespace BaseStrat
 		            break;
 		        }
 
-		       if (i==1){iStart = System.Environment.TickCount; Aff_st = "Calculate...\nNombre de ticks : " + nombreTickdata;}
+		       if (i==2){iStart = System.Environment.TickCount; Aff_st = "Calculate...\nNombre de ticks : " + nombreTickdata;}
 		       int progress = (int)(100f * i / nombreTickdata);
 		       if (i<200000) Aff_st = "Calculate...";
 		       // After 200000 ticks, the elapsed time is scaled up to estimate the whole run. For
@@ -570,8 +570,8 @@ namespace BaseStrat
 		            break;
 		        }
 
-		        // i==1 execute au debut du backtest seulement
-		        if (i == 1) { iStart = System.Environment.TickCount; iStart1 = iStart; Aff_st = "Calculate...\nNombre de ticks : " + nombreTickdata;}
+		        // i==2 execute au debut du backtest seulement
+		        if (i == 2) { iStart = System.Environment.TickCount; iStart1 = iStart; Aff_st = "Calculate...\nNombre de ticks : " + nombreTickdata;}
 		        int progress = (int)(100f * i / nombreTickdata);
 		        if (i<200000) Aff_st = "Calculate...";
 
