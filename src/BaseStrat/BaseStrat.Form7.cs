@@ -18,7 +18,7 @@ namespace BaseStrat
         public string TypeStrat = "";
         public string TypeRes = "minutes";
         public int NbTicks = 5;
-        public int interval = 0;
+        public long interval = 0;
         public DateTime datedebtrace, datefintrace; //for trace de plusieurs tradesBiz de la variable bt
         public Boolean FullData = true;
         public Boolean trace_eq_trd = false; //traçage d'un seul trade ou de plusieurs
@@ -151,6 +151,8 @@ namespace BaseStrat
             pointslistY1.Capacity = 0;
             pointslistY2.Clear();
             pointslistY2.Capacity = 0;
+            Array.Clear(tickgraphTrdEnt, 0, tickgraphTrdEnt.Length);
+            Array.Clear(tickgraphTrdExt, 0, tickgraphTrdExt.Length);
             double nddataentrybornes = 0;
             j = 0;
             //On calcule le nombre de tickdata entre datedebtrace et datefintrace
@@ -200,14 +202,13 @@ namespace BaseStrat
                     if (j <=  20000)
                         Aff_st = "Calculate...";
 
-                    // The duration estimate is taken once, after 20000 kept ticks. nombreTickdata
-                    // / 20000 is integer division: with 1,000,000 ticks it is 50, so 2.5 s for the
-                    // first 20000 ticks becomes 125 s, shown as "2 mn 5 s". With fewer than 40000
-                    // ticks the factor is 1 or 0.
+                    // The duration estimate is taken once, after 20000 kept ticks, in proportion
+                    // to the ticks estimated in the span: with 1,000,000 ticks, 2.5 s for the
+                    // first 20000 ticks becomes 125 s, shown as "2 mn 5 s".
                     if (j == 20000)
                     {
                         dti1 = (System.Convert.ToDouble(System.Environment.TickCount - iStart1) / 1000);
-                        dti1 = dti1 * (nombreTickdata / 20000);
+                        dti1 = dti1 * nddataentrybornes / 20000;
 
                         if (Math.Floor(dti1 / 60) != 0)
                             Aff_st0 = "Calculate...\nNombre de ticks estimés : " 
@@ -234,8 +235,8 @@ namespace BaseStrat
                         worker.ReportProgress(progressPercentage);
                     }
 
-                    // Tick bars close every NbTicks ticks, at the last tick, or at the first tick
-                    // at or past the end of the span.
+                    // Tick bars close every NbTicks ticks, at the last tick, or, when only the span
+                    // is traced, at the first tick at or past its end.
                     if (TypeRes == "ticks") //Cas TypeRes = ticks
                     {
                         if (j == 0)
@@ -252,11 +253,11 @@ namespace BaseStrat
                             lowPrice = Math.Min(lowPrice, bid[i - 1]);
                         }
 
-                        if (i - isave >= NbTicks || i == nombreTickdata - 1	|| datetime.ElementAt(i) >= datefintrace)
+                        if (i - isave >= NbTicks || i == nombreTickdata - 1	|| (!FullData && datetime.ElementAt(i) >= datefintrace))
                         {
                             // The bar is labelled with, and its last value taken from, tick l = i
                             // - 1. Tick i starts the next bar.
-                            l = i - 1;
+                            l = Math.Max(i - 1, 0);
                             hightPrice = bid[l];
 
                             if (bt.nbTrd != 0)
@@ -273,8 +274,8 @@ namespace BaseStrat
                                 {
                                     // Trade tick numbers are compared with the half-open range
                                     // (isave, i]. This ties each entry and exit to exactly one
-                                    // bar. A trade whose tick falls outside the traced span keeps
-                                    // its previous slot value.
+                                    // bar. A trade whose tick falls outside the traced span has
+                                    // no marker.
                                     if (bt.Trds[num_trd - 1].ntickent > isave && bt.Trds[num_trd - 1].ntickent <= i)
                                     {
                                         // In tick mode the marker index is k + 1, one bar later
@@ -343,10 +344,10 @@ namespace BaseStrat
                             dtprev = datetime.ElementAt(i);
 
                         // A bar closes when its elapsed time reaches interval, on the last tick,
-                        // or when the next tick leaves the span.
-                        if (dtlapse >= interval || i == nombreTickdata - 1 || dtprev > datefintrace)
+                        // or, when only the span is traced, when the next tick leaves it.
+                        if (dtlapse >= interval || i == nombreTickdata - 1 || (!FullData && dtprev > datefintrace))
                         {
-                            l = i - 1;
+                            l = Math.Max(i - 1, 0);
                             hightPrice = bid[l];
 
                             if (bt.nbTrd != 0)
@@ -400,9 +401,10 @@ namespace BaseStrat
                 // value (ask).
                 int start = (int)e.Axis.ScaleView.ViewMinimum, end = (int)e.Axis.ScaleView.ViewMaximum;
 
-                // Min and Max throw on an empty sequence, which happens if the view holds no
-                // points.
-                var series1Max = chart1.Series["Series1"].Points.Where((x, i) => i >= start && i <= end).Select(x => x.YValues[0]).ToArray();
+                // A candlestick's low and high are among its Y values. A view that holds no
+                // points leaves the Y scale as it is.
+                var series1Max = chart1.Series["Series1"].Points.Where((x, i) => i >= start && i <= end).SelectMany(x => x.YValues).ToArray();
+                if (series1Max.Length == 0) return;
 
                 if (chart1.Series.IndexOf("Series2") != -1)
                 {
@@ -424,9 +426,11 @@ namespace BaseStrat
             }
         }
 
+        /// <summary>Annuler stops the trace; Close, which shares this handler, closes the window.</summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Form.ActiveForm.Close();
+            if (sender == btnCancel) backgroundWorker4.CancelAsync();
+            else Close();
         }
 
         /// <summary>
@@ -450,11 +454,11 @@ namespace BaseStrat
             typegraph = "line"; //par défaut
 
             if (TypeRes == "secondes")
-                interval = NbTicks * 1000;
+                interval = NbTicks * 1000L;
             if (TypeRes == "minutes")
-                interval = NbTicks * 1000 * 60;
+                interval = NbTicks * 1000L * 60;
             if (TypeRes == "heures")
-                interval = NbTicks * 1000 * 60 * 60;
+                interval = NbTicks * 1000L * 60 * 60;
             if (TypeRes == "jours")
                 interval = NbTicks;
 
@@ -517,7 +521,7 @@ namespace BaseStrat
             if (option_ticks.Checked)
             {
                 TypeRes = "ticks";
-                NbTicks = Convert.ToInt32(text_Nticks.Text);
+                int.TryParse(text_Nticks.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
                 if (NbTicks == 1) checkBoxFastLine.Enabled = true; 
             }
@@ -528,7 +532,7 @@ namespace BaseStrat
             if (option_secondes.Checked)
             {
                 TypeRes = "secondes";
-                NbTicks = Convert.ToInt32(text_Nsecondes.Text);
+                int.TryParse(text_Nsecondes.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
             }
         }
@@ -538,7 +542,7 @@ namespace BaseStrat
             if (option_minutes.Checked)
             {
                 TypeRes = "minutes";
-                NbTicks = Convert.ToInt32(text_Nminutes.Text);
+                int.TryParse(text_Nminutes.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
             }
         }
@@ -548,7 +552,7 @@ namespace BaseStrat
             if (option_heures.Checked)
             {
                 TypeRes = "heures";
-                NbTicks = Convert.ToInt32(text_Nheures.Text);
+                int.TryParse(text_Nheures.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
             }
         }
@@ -558,7 +562,7 @@ namespace BaseStrat
             if (option_jours.Checked)
             {
                 TypeRes = "jours";
-                NbTicks = Convert.ToInt32(text_Njours.Text);
+                int.TryParse(text_Njours.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
             }
         }
@@ -573,13 +577,13 @@ namespace BaseStrat
 
 
         /// <summary>
-        /// Typing a value also selects the matching resolution. Empty or non-numeric text throws
-        /// here.
+        /// Typing a value also selects the matching resolution. Empty or non-numeric text, as while
+        /// the box is cleared to type a new number, counts as 0.
         /// </summary>
         private void text_Nticks_TextChanged(object sender, EventArgs e)
         {
             option_ticks.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nticks.Text);
+            int.TryParse(text_Nticks.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
 
             // FastLine applies only to the two-line chart, which exists only for single-tick bars.
@@ -591,28 +595,28 @@ namespace BaseStrat
         private void text_Nsecondes_TextChanged(object sender, EventArgs e)
         {
             option_secondes.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nsecondes.Text);
+            int.TryParse(text_Nsecondes.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
 
         private void text_Nminutes_TextChanged(object sender, EventArgs e)
         {
             option_minutes.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nminutes.Text);
+            int.TryParse(text_Nminutes.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
 
         private void text_Nheures_TextChanged(object sender, EventArgs e)
         {
             option_heures.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nheures.Text);
+            int.TryParse(text_Nheures.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
 
         private void text_Njours_TextChanged(object sender, EventArgs e)
         {
             option_jours.Checked = true;
-            NbTicks = Convert.ToInt32(text_Njours.Text);
+            int.TryParse(text_Njours.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
 
@@ -900,7 +904,7 @@ namespace BaseStrat
 
             if (checkBoxNbBars.Checked)
             {
-                NbBars = Convert.ToInt32(textBoxNbBars.Text);
+                int.TryParse(textBoxNbBars.Text, out NbBars);
                  dtdeb = dateTimePickerDeb.Value;
                 if (TypeRes == "ticks")
                 {

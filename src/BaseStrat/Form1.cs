@@ -52,7 +52,7 @@ namespace BaseStrat
         // graphe
         public string TypeRes = "minutes";
         public int NbTicks = 5;
-        public int interval = 0;
+        public long interval = 0;
         public string typegraph = "line";
         public DateTime datedebtrace, datefintrace;
         public bool FullData = true;
@@ -859,9 +859,9 @@ namespace BaseStrat
 
             // NbTicks is reused as the count of time units per bar. For example, 5 minutes gives
             // 300,000 ms.
-            if (TypeRes == "secondes") interval = NbTicks * 1000;
-            if (TypeRes == "minutes") interval = NbTicks * 1000 * 60;
-            if (TypeRes == "heures") interval = NbTicks * 1000 * 60 * 60;
+            if (TypeRes == "secondes") interval = NbTicks * 1000L;
+            if (TypeRes == "minutes") interval = NbTicks * 1000L * 60;
+            if (TypeRes == "heures") interval = NbTicks * 1000L * 60 * 60;
             if (TypeRes == "jours") interval = NbTicks;
 
             

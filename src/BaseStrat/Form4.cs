@@ -17,7 +17,7 @@ namespace BaseStrat
         public string TypeStrat;
         public string TypeRes = "minutes";
         public int NbTicks = 5;
-        public int interval = 0;
+        public long interval = 0;
         public string typegraph;
         public BT bt;
         public bool trace_eq_trd;
@@ -125,10 +125,8 @@ namespace BaseStrat
                     if (x == 20000)
                     {
                         time_elap_sec = Convert.ToDouble(Environment.TickCount - iStart1) / 1000;
-                        // nombreTickdata / 20000 is integer division, so the factor is truncated.
-                        // For example, 50000 ticks and 4 s for the first 20000 gives 4 * 2 = 8 s,
-                        // not 10 s.
-                        time_elap_sec *= nombreTickdata / 20000;
+                        // For example, 50000 ticks and 4 s for the first 20000 gives 10 s.
+                        time_elap_sec = time_elap_sec * nombreTickdata / 20000;
                         if (Math.Floor(time_elap_sec / 60) != 0)
                             Aff_st0 = "Calculate...\nNombre de ticks : " + nombreTickdata.ToString() + "\ndurée estimée = "
                              + Convert.ToString(Math.Floor(time_elap_sec / 60)) + " mn " + Convert.ToString(Math.Round(time_elap_sec - 60 * Math.Floor(time_elap_sec / 60), 1)) + " s";
@@ -167,13 +165,13 @@ namespace BaseStrat
                         Low = Math.Min(Low, Math.Round(bt.balance[i - 1].balance)); }
                     // high et low en réalité sur les tick n-1
 
-                        if (i - iokG >= NbTicks || i == nombreTickdata - 1 || datetime[bt.balance[i].ntickext] >= datefintrace)
+                        if (i - iokG >= NbTicks || i == nombreTickdata - 1 || (!FullData && datetime[bt.balance[i].ntickext] >= datefintrace))
                         {
 
                             // The bar closes on the tick before the one that triggered it. Tick i
                             // opens the next bar, so consecutive bars neither share nor skip a
                             // tick.
-                            iokD = i - 1;
+                            iokD = Math.Max(i - 1, 0);
                             X = Math.Round(bt.balance[iokD].balance);
                             dateG = datetime[bt.balance[iokD].ntickext];
                             iokG = i;
@@ -231,12 +229,12 @@ namespace BaseStrat
                         if (i < nombreTickdata - 1) datep0 = datetime[bt.balance[i + 1].ntickext];
                         else datep0 = datetime[bt.balance[i].ntickext];
 
-                        // A bar closes when its span reaches interval, on the last tick, or just
-                        // before the range end. A span that never reaches interval gives only the
-                        // final bar.
-                        if (time_elap >= interval || i == nombreTickdata - 1 || datep0 > datefintrace)
+                        // A bar closes when its span reaches interval, on the last tick, or, when
+                        // only the range is traced, just before its end. A span that never reaches
+                        // interval gives only the final bar.
+                        if (time_elap >= interval || i == nombreTickdata - 1 || (!FullData && datep0 > datefintrace))
                         {
-                            iokD = i - 1;
+                            iokD = Math.Max(i - 1, 0);
                             X = Math.Round(bt.balance[iokD].balance);
                             dateG = datetime[bt.balance[iokD].ntickext];
                             iokG = i;
@@ -269,8 +267,10 @@ namespace BaseStrat
                 var start = (int)e.Axis.ScaleView.ViewMinimum;
                 var end = (int)e.Axis.ScaleView.ViewMaximum;
                 // Points are filtered by index, so view bounds are read as point positions, as
-                // with data bound by category labels.
-                var prices = chart1.Series["Series1"].Points.Where((x, i) => i >= start && i <= end).Select(x => x.YValues[0]).ToArray();
+                // with data bound by category labels. A candlestick's low and high are among its Y
+                // values. A view that holds no points leaves the Y scale as it is.
+                var prices = chart1.Series["Series1"].Points.Where((x, i) => i >= start && i <= end).SelectMany(x => x.YValues).ToArray();
+                if (prices.Length == 0) return;
                 if (chart1.Series.IndexOf("Series2") != -1)
                 {
                     var pricesS2 = chart1.Series["Series2"].Points.Where((x, i) => i >= start && i <= end).Select(x => x.YValues[0]).ToArray();
@@ -290,9 +290,9 @@ namespace BaseStrat
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Both Close and Annuler call this, so Annuler closes the window rather than only
-            // stopping the worker.
-            Form.ActiveForm.Close();
+            // Both Close and Annuler call this: Annuler stops the trace, Close closes the window.
+            if (sender == btnCancel) backgroundWorker4.CancelAsync();
+            else Close();
         }
 
         private void buttonOptionstrace_Click(object sender, EventArgs e)
@@ -306,9 +306,9 @@ namespace BaseStrat
             typegraph = "line";
             // Converts the bar size to the units of time_elap. For example, 5 minutes gives 5 *
             // 1000 * 60 = 300000 ms; days stay as a plain count.
-            if (TypeRes == "secondes") interval = NbTicks * 1000;
-            if (TypeRes == "minutes") interval = NbTicks * 1000 * 60;
-            if (TypeRes == "heures") interval = NbTicks * 1000 * 60 * 60;
+            if (TypeRes == "secondes") interval = NbTicks * 1000L;
+            if (TypeRes == "minutes") interval = NbTicks * 1000L * 60;
+            if (TypeRes == "heures") interval = NbTicks * 1000L * 60 * 60;
             if (TypeRes == "jours") interval = NbTicks;
 
             label1.Text = "Calculate...";
@@ -359,7 +359,7 @@ namespace BaseStrat
             if (option_ticks.Checked)
             {
                 TypeRes = "ticks";
-                NbTicks = Convert.ToInt32(text_Nticks.Text);
+                int.TryParse(text_Nticks.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
                 if(NbTicks==1) checkBoxFastLine.Enabled = true;
             }
@@ -369,7 +369,7 @@ namespace BaseStrat
             if (option_secondes.Checked)
             {
                 TypeRes = "secondes";
-                NbTicks = Convert.ToInt32(text_Nsecondes.Text);
+                int.TryParse(text_Nsecondes.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
                 checkBoxFastLine.Enabled = false;
             }
@@ -380,7 +380,7 @@ namespace BaseStrat
             if (option_minutes.Checked)
             {
                 TypeRes = "minutes";
-                NbTicks = Convert.ToInt32(text_Nminutes.Text);
+                int.TryParse(text_Nminutes.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
                 checkBoxFastLine.Enabled = false;
             }
@@ -390,7 +390,7 @@ namespace BaseStrat
             if (option_heures.Checked)
             {
                 TypeRes = "heures";
-                NbTicks = Convert.ToInt32(text_Nheures.Text);
+                int.TryParse(text_Nheures.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
                  checkBoxFastLine.Enabled = false;
             }
@@ -401,7 +401,7 @@ namespace BaseStrat
             if (option_jours.Checked)
             {
                 TypeRes = "jours";
-                NbTicks = Convert.ToInt32(text_Njours.Text);
+                int.TryParse(text_Njours.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
                 checkBoxFastLine.Enabled = false;
             }
@@ -417,9 +417,8 @@ namespace BaseStrat
             // Typing a value selects its radio button, whose CheckedChanged handler sets TypeRes
             // for that unit.
             this.option_ticks.Checked = true;
-            // Convert.ToInt32 throws on empty or non-numeric text, for example while the field is
-            // being cleared.
-            NbTicks = Convert.ToInt32(text_Nticks.Text);
+            // Empty or non-numeric text, for example while the field is being cleared, counts as 0.
+            int.TryParse(text_Nticks.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
             // FastLine applies only to the plain line drawn at one tick per bar.
             if (NbTicks == 1 && option_ticks.Checked) checkBoxFastLine.Enabled = true;
@@ -429,26 +428,26 @@ namespace BaseStrat
         private void text_Nsecondes_TextChanged(object sender, EventArgs e)
         {
             this.option_secondes.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nsecondes.Text);
+            int.TryParse(text_Nsecondes.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
 
         private void text_Nminutes_TextChanged(object sender, EventArgs e)
         {
             this.option_minutes.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nminutes.Text);
+            int.TryParse(text_Nminutes.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
         private void text_Nheures_TextChanged(object sender, EventArgs e)
         {
             this.option_heures.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nheures.Text);
+            int.TryParse(text_Nheures.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
         private void text_Njours_TextChanged(object sender, EventArgs e)
         {
             this.option_jours.Checked = true;
-            NbTicks = Convert.ToInt32(text_Njours.Text);
+            int.TryParse(text_Njours.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked) CalcFin();
         }
         private void text_deb_trace_TextChanged(object sender, EventArgs e)
@@ -583,13 +582,11 @@ namespace BaseStrat
 
             if (checkBoxNbBars.Checked)
             {
-                NbBars = Convert.ToInt32(textBoxNbBars.Text);
+                int.TryParse(textBoxNbBars.Text, out NbBars);
                 datef = dateTimePickerDeb.Value;
                 if (TypeRes == "ticks")
                 {
-                    // nombreTickdata is set only by TracePerf, so before the first trace this loop
-                    // does not run.
-                    for (i = 0; i < nombreTickdata; i++)
+                    for (i = 0; i < bt.balance.Count; i++)
                     {
                         if (datetime[bt.balance[i].ntickext] >= datef && !ok)
                         {

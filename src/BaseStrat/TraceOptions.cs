@@ -49,7 +49,7 @@ namespace BaseStrat
             text_deb.Text = datedeb.ToString();
             text_fin.Text = datefin.ToString();
             // Assigning a value that differs raises ValueChanged, whose handlers copy it into
-            // datedeb or datefin and clear check_fulldata.
+            // datedeb or datefin; full-data mode stays on, as these are the first and last dates.
             dateTimePickerDeb.Value = datedeb;
             dateTimePickerFin.Value = datefin;
 
@@ -97,7 +97,7 @@ namespace BaseStrat
             if (option_ticks.Checked)
             {
                 TypeRes = "ticks";
-                NbTicks = Convert.ToInt32(text_Nticks.Text);
+                int.TryParse(text_Nticks.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                     CalcFin();
                 // FastLine is offered only for single-tick bars.
@@ -112,7 +112,7 @@ namespace BaseStrat
             if (option_secondes.Checked)
             {
                 TypeRes = "secondes";
-                NbTicks = Convert.ToInt32(text_Nsecondes.Text);
+                int.TryParse(text_Nsecondes.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                     CalcFin();
                 
@@ -127,7 +127,7 @@ namespace BaseStrat
             if (option_minutes.Checked)
             {
                 TypeRes = "minutes";
-                NbTicks = Convert.ToInt32(text_Nminutes.Text);
+                int.TryParse(text_Nminutes.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                     CalcFin();
 
@@ -141,7 +141,7 @@ namespace BaseStrat
             if(option_heures.Checked)
             {
                 TypeRes = "heures";
-                NbTicks = Convert.ToInt32(text_Nheures.Text);
+                int.TryParse(text_Nheures.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                     CalcFin();
 
@@ -156,7 +156,7 @@ namespace BaseStrat
             if (option_jours.Checked)
             {
                 TypeRes = "jours";
-                NbTicks = Convert.ToInt32(text_Njours.Text);
+                int.TryParse(text_Njours.Text, out NbTicks);
                 if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                     CalcFin();
                 
@@ -185,9 +185,10 @@ namespace BaseStrat
         private void text_Nticks_TextChanged(object sender, EventArgs e)
         {
             // Editing a count selects its unit, which can raise that option's handler before the
-            // value is read here.
+            // value is read here. Empty or non-numeric text, as while the box is cleared to type a
+            // new number, counts as 0.
             option_ticks.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nticks.Text);
+            int.TryParse(text_Nticks.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                 CalcFin();
             
@@ -202,7 +203,7 @@ namespace BaseStrat
         private void text_Nsecondes_TextChanged(object sender, EventArgs e)
         {
             option_secondes.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nsecondes.Text);
+            int.TryParse(text_Nsecondes.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                 CalcFin();
             
@@ -211,7 +212,7 @@ namespace BaseStrat
         private void text_Nminutes_TextChanged(object sender, EventArgs e)
         {
             option_minutes.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nminutes.Text);
+            int.TryParse(text_Nminutes.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                 CalcFin();
             
@@ -221,7 +222,7 @@ namespace BaseStrat
         private void text_Nheures_TextChanged(object sender, EventArgs e)
         {
             option_heures.Checked = true;
-            NbTicks = Convert.ToInt32(text_Nheures.Text);
+            int.TryParse(text_Nheures.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                 CalcFin();
 
@@ -230,7 +231,7 @@ namespace BaseStrat
         private void text_Njours_TextChanged(object sender, EventArgs e)
         {
             option_jours.Checked = true;
-            NbTicks = Convert.ToInt32(text_Njours.Text);
+            int.TryParse(text_Njours.Text, out NbTicks);
             if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                 CalcFin();
             
@@ -240,8 +241,9 @@ namespace BaseStrat
         private void dateTimePickerDeb_ValueChanged(object sender, EventArgs e)
         {
             datedeb = dateTimePickerDeb.Value;
-            // Any manual start leaves full-data mode; the end then follows the bar count.
-            check_fulldata.Checked = false;
+            // Any other start than the first date leaves full-data mode; the end then follows the
+            // bar count.
+            if (datedeb != datedebinit) check_fulldata.Checked = false;
             if (!check_fulldata.Checked && checkBoxNbBars.Checked)
                 CalcFin();
 
@@ -251,7 +253,7 @@ namespace BaseStrat
         {
             datefin = dateTimePickerFin.Value;
 
-            check_fulldata.Checked = false;
+            if (datefin != datefininit) check_fulldata.Checked = false;
         }
 
         /// <summary>
@@ -266,7 +268,7 @@ namespace BaseStrat
 
             if (checkBoxNbBars.Checked)
             {
-                NbBars = Convert.ToInt32(textBoxNbBars.Text);
+                int.TryParse(textBoxNbBars.Text, out NbBars);
 
                 // This local shadows the field and holds the start, not the end.
                 DateTime datefin = dateTimePickerDeb.Value;

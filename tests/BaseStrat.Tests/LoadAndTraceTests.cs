@@ -103,6 +103,25 @@ namespace BaseStrat.Tests
         }
 
         [Fact]
+        public void TraceOptionsTakeAClearedBoxAndGoBackToAllTheData()
+        {
+            DateTime deb = new DateTime(2014, 1, 15, 10, 0, 0), fin = new DateTime(2014, 1, 15, 12, 0, 0);
+            var options = new TraceOptions(deb, fin, Ui.NewForm1());
+            Assert.True(options.FullData);
+            // the boxes are cleared to type new numbers: 4 bars of 15 minutes
+            Ui.Get<TextBox>(options, "text_Nminutes").Text = "";
+            Ui.Get<TextBox>(options, "textBoxNbBars").Text = "";
+            Ui.Get<TextBox>(options, "textBoxNbBars").Text = "4";
+            Ui.Get<TextBox>(options, "text_Nminutes").Text = "15";
+            Assert.False(options.FullData);
+            Assert.Equal(deb.AddHours(1), options.datefin);
+
+            Ui.Get<CheckBox>(options, "check_fulldata").Checked = true;
+            Assert.True(options.FullData);
+            Assert.Equal(fin, options.datefin);
+        }
+
+        [Fact]
         public void SummerTimeRunsFromItsFirstToItsLastDay()
         {
             Form1 form = Ui.NewForm1();

@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -53,10 +55,48 @@ namespace BaseStrat.Tests
         }
 
         [Fact]
+        public void TradeChartKeepsItsBarsAndMarkersToEachTrace()
+        {
+            Form1 form = StrategyTests.PluginBacktest();
+            Ui.Click(form, "btnSeeTrades_Click");
+            Form2 list = Last<Form2>();
+            DoubleClick(list, 0);
+            Form7 one = Last<Form7>();
+            // the count box is cleared to type a new number
+            Ui.Get<TextBox>(one, "text_Nminutes").Text = "";
+            Ui.Get<CheckBox>(one, "check_fulldata").Checked = true;
+            // all the data in 5-minute bars: the next day's ticks, past the trade's span, make one
+            // bar, not one each
+            Series bars = Trace(one, "option_minutes", "text_Nminutes", "5");
+            Assert.Equal(new[] { "15/01/2014-10:02:00.000", "16/01/2014-10:04:00.000" }, bars.Points.Select(p => p.AxisLabel));
+
+            Ui.Click(list, "btnTousTrades_Click");
+            Form7 all = Last<Form7>();
+            Trace(all, "option_ticks", "text_Nticks", "1");
+            // traced again on the second day only: the first trade is no longer marked
+            Ui.Get<DateTimePicker>(all, "dateTimePickerDeb").Value = new DateTime(2014, 1, 16);
+            Trace(all, "option_ticks", "text_Nticks", "1");
+            var points = Ui.Get<Chart>(all, "chart1").Series.SelectMany(s => s.Points).ToList();
+            Assert.Contains(points, p => p.Label == "ext#2:EOD");
+            Assert.DoesNotContain(points, p => p.Label.Contains("#1"));
+
+            // Annuler stops a trace and leaves the window open
+            Ui.RunWorker(all, "backgroundWorker4", () =>
+            {
+                Ui.Click(all, "buttonOptionstrace_Click");
+                Ui.Call(all, "btnCancel_Click", Ui.Get<Button>(all, "btnCancel"), EventArgs.Empty);
+                Assert.True(Ui.Get<BackgroundWorker>(all, "backgroundWorker4").CancellationPending);
+            });
+            Assert.False(all.IsDisposed);
+        }
+
+        [Fact]
         public void SeeEquityChartsTheBalance()
         {
             Form1 form = StrategyTests.PluginBacktest();
             Ui.Click(form, "btnSeeEq_Click");
+            // the count box is cleared to type a new number
+            Ui.Get<TextBox>(Last<Form4>(), "text_Nminutes").Text = "";
             Series bars = Trace(Last<Form4>(), "option_minutes", "text_Nminutes", "1");
             Assert.Equal(SeriesChartType.Candlestick, bars.ChartType);
             // balance after each tick of a trade (the closed balance plus the open profit, less the
