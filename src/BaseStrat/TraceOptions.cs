@@ -70,7 +70,7 @@ namespace BaseStrat
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            ActiveForm.Close();
+            Close();
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace BaseStrat
                 NbTicks = Convert.ToInt32(text_Nheures.Text);
             if (TypeRes == "jours")
                 NbTicks = Convert.ToInt32(text_Njours.Text);
-            ActiveForm.Close();
+            Close();
         }
 
         private void option_ticks_CheckedChanged(object sender, EventArgs e)

@@ -31,7 +31,7 @@ namespace BaseStrat
 
         private void btnTypedata_Click(object sender, EventArgs e)
         {
-            Form.ActiveForm.Close();
+            Close();
         }
 
         private void truefx_CheckedChanged(object sender, EventArgs e)
@@ -67,7 +67,7 @@ namespace BaseStrat
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            Form.ActiveForm.Close();
+            Close();
         }
 
         /// <summary>

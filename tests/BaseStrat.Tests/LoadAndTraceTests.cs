@@ -67,7 +67,7 @@ namespace BaseStrat.Tests
             {
                 Ui.Get<RadioButton>(dialog, option).Checked = true;
                 Ui.Get<TextBox>(dialog, countBox).Text = count;
-                dialog.DialogResult = DialogResult.OK;
+                Ui.Get<Button>(dialog, "buttonOptionstrace").PerformClick();
             });
             Ui.RunWorker(form, "backgroundWorker4", () => Ui.Click(form, "btnTraceGrah_Click"));
             return Ui.Get<Chart>(form, "chart1").Series["Series1"];

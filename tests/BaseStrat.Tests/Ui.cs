@@ -67,11 +67,7 @@ namespace BaseStrat.Tests
             Assert.True(done, worker + " did not complete");
         }
 
-        /// <summary>
-        /// Answers the next modal dialog of type T once it is shown. Its OK button closes it through
-        /// Form.ActiveForm, which stays null under Xvfb without a window manager, so the answer sets
-        /// DialogResult as that button does.
-        /// </summary>
+        /// <summary>Answers the next modal dialog of type T once it is shown.</summary>
         public static void Answer<T>(Action<T> answer) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 20 };
@@ -163,7 +159,7 @@ namespace BaseStrat.Tests
             Answer<TypeDataForm>(dialog =>
             {
                 Get<RadioButton>(dialog, feed).Checked = true;
-                dialog.DialogResult = DialogResult.OK;
+                Get<Button>(dialog, "btnTypedata").PerformClick();
                 AnswerFile(path);
             });
             RunWorker(form, "backgroundWorker2", () => Click(form, "btnLoadTick_Click"));

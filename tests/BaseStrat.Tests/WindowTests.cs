@@ -144,7 +144,7 @@ namespace BaseStrat.Tests
                 Ui.Get<RadioButton>(dialog, "option_ticks").Checked = true;
                 Ui.Get<TextBox>(dialog, "text_Nticks").Text = "1";
                 Ui.Get<CheckBox>(dialog, "checkBoxAffTrd").Checked = true;
-                dialog.DialogResult = DialogResult.OK;
+                Ui.Get<Button>(dialog, "buttonOptionstrace").PerformClick();
             });
             Ui.RunWorker(form, "backgroundWorker4", () => Ui.Click(form, "btnTraceGrah_Click"));
 
@@ -163,8 +163,7 @@ namespace BaseStrat.Tests
             Ui.Answer<SaveInfo>(dialog =>
             {
                 Ui.Get<TextBox>(dialog, "textInfo").Text = "fenêtre courte";
-                Ui.Click(dialog, "btnInfoOK_Click");
-                dialog.DialogResult = DialogResult.OK;
+                Ui.Get<Button>(dialog, "btnInfoOK").PerformClick();
                 Ui.AnswerFile(path);
             });
             Ui.Click(form, "btnSauveParams_Click");
