@@ -561,7 +561,7 @@ namespace BaseStrat
                         i = j;
 
                         // A trade still open after the last tick is recorded as "Open" and valued
-                        // at the final bid or ask.
+                        // at the final bid or ask. No later news can trade then, so the loop ends.
                         if (mp != 0)
                         {
                             if (mp == 1)
@@ -569,6 +569,7 @@ namespace BaseStrat
 
                             else if (mp == -1)
                                 UpdateStats(-1, EntStopSell, exitBETS, EntStopSellReal, this.ask[(nombreTickdata - 1)], "Open", ii, jj, (nombreTickdata - 1));
+                            break;
                         }
                     }
 

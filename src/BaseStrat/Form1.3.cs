@@ -167,7 +167,7 @@ namespace BaseStrat
 		               deltatt = startdeltaT - startdeltaT1;
 
 		               // break in any case minutes are over : deltatt
-		               if (deltatt > 1000 * nminval * 60 || startAdate != enddate)
+		               if (deltatt > 1000 * nminval * 60 || ConvertDateTimeToDateInt(datetime[x-1]) != enddate)
 		                { break; }
 
 		                x-- ;
@@ -634,7 +634,7 @@ namespace BaseStrat
 		                        deltatt = startdeltaT - startdeltaT1;
 
 		                        // break in any case minutes are over : deltatt or different day
-		                        if (deltatt > 1000 * nminval * 60 || startdate != enddate)
+		                        if (deltatt > 1000 * nminval * 60 || ConvertDateTimeToDateInt(datetime[x-1]) != enddate)
 		                        {	break; }
 		                        x = x - 1;
 		                    } // while end

@@ -116,7 +116,7 @@ namespace BaseStrat
 					if (iBreal == iSreal)
 					{
 						slope = bid[i] - deltaP;	// slope = variation de prix
-						deltaTick = (indDB - lastTickTime)/1000;
+						deltaTick = (indDB - lastTickTime)/1000.0;
 					}
 					else
 					{
@@ -545,7 +545,7 @@ namespace BaseStrat
 					if (iBreal == iSreal)
 					{
 						slope = bid[i] - deltaP;	// slope = variation de prix
-						deltaTick = (indDB - lastTickTime)/1000;
+						deltaTick = (indDB - lastTickTime)/1000.0;
 					}
 					else
 					{
@@ -612,6 +612,9 @@ namespace BaseStrat
 				
 				if (mpbuy != 0 || mpsell != 0)
 				{
+					// A buy open at this tick writes the combined point when a sell is open too,
+					// even if it is closed on this tick.
+					bool buyOpen = mpbuy == 1;
 					iD1 = ConvertDateTimeToDateInt(datetime[i+1]);
 					iD2 = ConvertDateTimeToDateInt(datetime[i]);
 					if (i < nombreTickdata - 1 && (iD1 != iD2))	// fin de journée
@@ -644,7 +647,7 @@ namespace BaseStrat
 									{
 										// When a buy was also open, the combined point was already
 										// written in the buy branch above.
-										if (mpbuy != 1) UpdateBalance(-1,EntStopSellReal,ask[i],i);	// enregistrer balance à l'ouverture								
+										if (!buyOpen) UpdateBalance(-1,EntStopSellReal,ask[i],i);	// enregistrer balance à l'ouverture								
 									}								
 									ExtStopSellReal = ask[i];
 									mpsell = 0;
@@ -728,7 +731,7 @@ namespace BaseStrat
 					{
 						if (!(fullbalance))	// balance non floating
 						{
-							if (mpbuy != 1) UpdateBalance(-1,EntStopSellReal,ask[i],i);
+							if (!buyOpen) UpdateBalance(-1,EntStopSellReal,ask[i],i);
 						}
 
 						if (typepaire == 1) devise = 100000/ask[i];
@@ -936,7 +939,7 @@ namespace BaseStrat
 					if (iBreal == iSreal)
 					{
 						slope = bid[i] - deltaP;	// slope = variation de prix
-						deltaTick = (indDB - lastTickTime)/1000;
+						deltaTick = (indDB - lastTickTime)/1000.0;
 					}
 					else
 					{

@@ -374,12 +374,11 @@ namespace BaseStrat
             }
             else
             {
-                // Shows the last two loaded ticks. If fewer than two rows were loaded, index
-                // nombreTickdata - 2 is negative and would throw.
+                // Shows the last two loaded ticks, those there are.
                 int x = Environment.TickCount - iStart;
                 string Affich = "Ready\ndurée = " + Convert.ToDouble(x.ToString()) / 1000 + " s\nnbre de lignes = " + nombreTickdata.ToString();
-                Affich = Affich + "\navant dernière ligne : " + ConvertDateTimeToString(datetime[nombreTickdata - 2]) + " " + bid[nombreTickdata - 2].ToString() + " " + ask[nombreTickdata - 2].ToString();
-                Affich = Affich + "\ndernière ligne : " + ConvertDateTimeToString(datetime[nombreTickdata - 1]) + " " + bid[nombreTickdata - 1].ToString() + " " + ask[nombreTickdata - 1].ToString();
+                if (nombreTickdata > 1) Affich = Affich + "\navant dernière ligne : " + ConvertDateTimeToString(datetime[nombreTickdata - 2]) + " " + bid[nombreTickdata - 2].ToString() + " " + ask[nombreTickdata - 2].ToString();
+                if (nombreTickdata > 0) Affich = Affich + "\ndernière ligne : " + ConvertDateTimeToString(datetime[nombreTickdata - 1]) + " " + bid[nombreTickdata - 1].ToString() + " " + ask[nombreTickdata - 1].ToString();
                 labelInfo.Text = Affich;
             }
             // These run after an error or a cancel too, so charting is enabled even when the load

@@ -68,7 +68,7 @@ namespace BaseStrat
 
                 // The placeholder entry loads no plug-in and disables saving, backtesting and
                 // optimising.
-                if (TypeStrat != "Choisir la stratégie")
+                if (nom != "Choisir la stratégie")
                 {
                     TypeStrat = nom;
                     path = PathToDll[SelectedIndexStrat];
@@ -206,17 +206,16 @@ namespace BaseStrat
                 {
 
 
-                    // In line mode the tooltip shows the point before the hovered one (PointIndex
-                    // - 1). Index 0 has no such point and gets no tooltip.
-                    if (e.HitTestResult.PointIndex != 0)
+                    // In line mode the tooltip shows the hovered point, the one the trade text
+                    // belongs to.
                     {
 
-                        x = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex - 1].AxisLabel.ToString();
+                        x = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
 
                         // Series1 holds bid and Series2 holds ask, read at the same index. Both
                         // series are bound to the same X list.
-                        _bid = chart1.Series["Series1"].Points[e.HitTestResult.PointIndex - 1].YValues[0];
-                        _ask = chart1.Series["Series2"].Points[e.HitTestResult.PointIndex - 1].YValues[0];
+                        _bid = chart1.Series["Series1"].Points[e.HitTestResult.PointIndex].YValues[0];
+                        _ask = chart1.Series["Series2"].Points[e.HitTestResult.PointIndex].YValues[0];
 
                         // The spread is expressed in units of point and rounded to one decimal.
                         // For example, with ask - bid = 0.00013 and point = 0.0001: 10 * 1.3 = 13,
@@ -424,7 +423,7 @@ namespace BaseStrat
             // returns here.
             if (!File.Exists(fileName))
             {
-                labelInfo.Text = "{0} does not exist! " + fileName;
+                labelInfo.Text = string.Format("{0} does not exist! ", fileName);
                 return;
             }
 
@@ -513,6 +512,7 @@ namespace BaseStrat
                 {
                     strFile = saveinfo.Info;
                 }
+                else strFile = "";
                 listeparams.AppendLine("info;" + strFile);
 
 
@@ -524,10 +524,8 @@ namespace BaseStrat
                 // the file goes in the "sauvegardes" folder under the application directory.
                 fileDialog.FileName = TypeStrat + "-" + ConvertDateTimeToString2(DateTime.Now) + ".txt";
                 fileDialog.Title = "Save params";
-                fileDialog.ShowDialog();
-                // The dialog result is not checked. A non-empty FileName is what triggers the
-                // write, and the preset name makes it non-empty.
-                if (fileDialog.FileName != "")
+                // A cancelled dialog writes nothing.
+                if (fileDialog.ShowDialog() == DialogResult.OK && fileDialog.FileName != "")
                 {
                     var fileStream = (System.IO.FileStream)fileDialog.OpenFile();
                     using (StreamWriter writer = new StreamWriter(fileStream))

@@ -181,9 +181,10 @@ namespace BaseStrat
             // 0. Without USD in the name, the checkbox decides.
             i1 = FILE_NAME.IndexOf("USD");
 
+            // LoadData runs on backgroundWorker2: the checkbox is enabled on the UI thread.
             if (i1 == -1) //pas de USD dans le nom du fichier
             {
-                checkBoxCorVal.Enabled = true;
+                Invoke((MethodInvoker)(() => checkBoxCorVal.Enabled = true));
                 if (checkBoxCorVal.Checked) typepaire = 1;
                     else typepaire = 0;
                     symbol = "Paire";
@@ -191,7 +192,7 @@ namespace BaseStrat
 
             if (i1 != -1)
             {
-                checkBoxCorVal.Enabled = false;
+                Invoke((MethodInvoker)(() => checkBoxCorVal.Enabled = false));
                 for (int i = 0; i <= 6; i++)
                 {
                     i2 = FILE_NAME.IndexOf(devises[i]);
@@ -464,7 +465,10 @@ namespace BaseStrat
             progressBar1.Value = 0;
 
             TypeDataForm frm0 = new TypeDataForm(this);
-            if (frm0.ShowDialog(this) == DialogResult.OK)
+            bool typeChosen = frm0.ShowDialog(this) == DialogResult.OK;
+            // The dialog is released on every path; only its choice is kept.
+            frm0.Dispose();
+            if (typeChosen)
             {
                 TypeData = frm0.TypeData;
             }
@@ -505,12 +509,10 @@ namespace BaseStrat
 
             if (!File.Exists(FILE_NAME))
             {
-                Aff_st = "{0} does not exist! " + FILE_NAME;
+                labelInfo.Text = string.Format("{0} does not exist! ", FILE_NAME);
             }
             else
             {
-                frm0.Dispose();
-
                 progressBar1.Visible = true;
                 btnLoadTick.Enabled = false;
                 btnAnulTickLoad.Visible = true;
@@ -660,7 +662,7 @@ namespace BaseStrat
                         if (x == 20000)
                         {
                             TickTotTime = Convert.ToDouble(Environment.TickCount - iStart1) / 1000;
-                            TickTotTime = TickTotTime * nombreTickdata / 20000;
+                            TickTotTime = TickTotTime * nombreTickdataTemp / 20000;
                             if (Math.Floor(TickTotTime / 60) != 0) Aff_st0 = "Calculate...\nNombre de ticks estimés : " + nombreTickdataTemp.ToString() + "\ndurée estimée = "
                                 + Math.Floor(TickTotTime / 60).ToString() + " mn " + Math.Round(TickTotTime - 60 * Math.Floor(TickTotTime / 60), 1).ToString() + " s";
                             if (Math.Floor(TickTotTime / 60) == 0) Aff_st0 = "Calculate...\nNombre de ticks estimés : " + nombreTickdataTemp.ToString() + "\ndurée estimée = "
@@ -934,7 +936,7 @@ namespace BaseStrat
             }
             if (!File.Exists(FILE_NAME_NEWS))
             {
-                labelInfo.Text = "{0} does not exist! " + FILE_NAME_NEWS;
+                labelInfo.Text = string.Format("{0} does not exist! ", FILE_NAME_NEWS);
             }
             else
             {
@@ -1003,8 +1005,8 @@ namespace BaseStrat
 
                 labelInfo.Text = "Ready\ndurée = " +
                 (Convert.ToDouble(IntNewsTotTime.ToString())/1000).ToString()
-                + " s\nnombre de news : " + nombreNews.ToString() + "\ndernière news : "
-                + datenews[nombreNews - 1].ToString() + " " + timenews[nombreNews - 1].ToString() + " (hhmmss)";
+                + " s\nnombre de news : " + nombreNews.ToString() + (nombreNews == 0 ? "" : "\ndernière news : "
+                + datenews[nombreNews - 1].ToString() + " " + timenews[nombreNews - 1].ToString() + " (hhmmss)");
                 
                 // Backtest is enabled once a strategy is set. News scalping strategies also need a
                 // tick file to be loaded.

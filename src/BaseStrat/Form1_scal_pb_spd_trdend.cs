@@ -351,8 +351,10 @@ namespace BaseStrat
 		        {
 
 			        //déb
-			        while (ConvertDateTimeToDateInt(datetime[a1]) != i_date)
+			        // A news item on a day without ticks (a holiday, a gap) has no window.
+			        while (ConvertDateTimeToDateInt(datetime[a1]) < i_date)
 				        a1++;
+			        if (ConvertDateTimeToDateInt(datetime[a1]) != i_date) continue;
 			        while (ConvertDateTimeToTimeInt(datetime[a1],false) < i_time - (deltaTdeb))
 				        a1++;
 			        // Steps back to the last tick before the window start. The start index stored
@@ -437,23 +439,20 @@ namespace BaseStrat
                 if (prevDate != i_date || prevTime != i_time)
                 {
                     //time
-                    while (ConvertDateTimeToDateInt(datetime[a1]) != i_date)
+                    while (ConvertDateTimeToDateInt(datetime[a1]) < i_date)
                         a1++;
-                    // Starts at the first tick at or after the release time, then steps back one
-                    // tick.
+                    if (ConvertDateTimeToDateInt(datetime[a1]) != i_date) continue;
+                    // Starts at the first tick at or after the release time.
                     while (ConvertDateTimeToTimeInt(datetime[a1],false) < i_time)
                         a1++;
 
                     // on prends la première tick avec un spread < 5 pip apres la publication du news.
-                    a1--;
-                    // Moves forward to the first tick whose spread is at most 5 * point. The index
-                    // then steps back one, and the window end is measured from that tick's time
-                    // instead of from the news time.
+                    // Moves forward to the first tick whose spread is at most 5 * point. The window
+                    // end is measured from that tick's time instead of from the news time.
                     while (ask[a1] - bid[a1]> 5 * point)
                     {
                         a1++;
                     }
-                    a1--;
                     indicenews_deb.Add(a1-1);
 
                                         
@@ -527,8 +526,7 @@ namespace BaseStrat
         private void btnCloseApp_Click(object sender, EventArgs e)
         {
 
-            // This closes whichever form is active, which may not be this form.
-            Form.ActiveForm.Close();
+            Close();
         }
 
         private void btnOptimize_Click(object sender, EventArgs e)

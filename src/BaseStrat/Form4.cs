@@ -484,12 +484,10 @@ namespace BaseStrat
                 if (typegraph == "line")
                 {
                     {
-                        // The first point gets no tooltip in line mode; other points show the
-                        // values of the point before them.
-                        if (e.HitTestResult.PointIndex != 0)
+                        // Each point shows its own values.
                         {
-                            date = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex - 1].AxisLabel.ToString();
-                            open = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex - 1].YValues[0].ToString();
+                            date = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
+                            open = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].YValues[0].ToString();
                             e.Text = date + "\nbalance=" + open;
                         }
                     }

@@ -67,7 +67,7 @@ namespace BaseStrat.Tests
             {
                 form.datetime.Add(DateTime.Parse("2014-01-15 " + time));
                 form.bid.Add(1.3);
-                form.ask.Add(time == "10:29:00" ? 1.3008 : 1.3001);
+                form.ask.Add(time == "10:30:00" ? 1.3008 : 1.3001);
             }
             form.nombreTickdata = times.Length;
             // the first news falls on the first tick; the next two share a time
@@ -92,9 +92,23 @@ namespace BaseStrat.Tests
 
             // from the first tick after the news whose spread is at most 5 points
             form.GenereIndice_d(100, 500);
-            Assert.Equal(new[] { 0, 6 }, form.indicenews_deb);
-            Assert.Equal(new[] { 1, 7 }, form.indicenews_news);
-            Assert.Equal(new[] { 3, 10 }, form.indicenews_fin);
+            Assert.Equal(new[] { 2, 8 }, form.indicenews_deb);
+            Assert.Equal(new[] { 3, 9 }, form.indicenews_news);
+            Assert.Equal(new[] { 6, 10 }, form.indicenews_fin);
+
+            // a news item on a day without ticks has no window
+            form.datetime.Add(DateTime.Parse("2014-01-17 10:00:00"));
+            form.bid.Add(1.3);
+            form.ask.Add(1.3001);
+            form.nombreTickdata++;
+            form.IDnews.Add(4);
+            form.datenews.Add(20140116);
+            form.timenews.Add(100000);
+            form.nombreNews++;
+            form.GenereIndice(100, 500);
+            Assert.Equal(new[] { 1, 3 }, form.IDnews_trd);
+            form.GenereIndice_d(100, 500);
+            Assert.Equal(new[] { 3, 9 }, form.indicenews_news);
         }
     }
 }

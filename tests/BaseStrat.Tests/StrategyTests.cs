@@ -59,6 +59,18 @@ namespace BaseStrat.Tests
         }
 
         [Fact]
+        public void AccMeasuresTheSlopeOverTheWholeElapsedTime()
+        {
+            // 4 points in 1.9 s is slower than 3 points a second; 4 points in 1.1 s is faster
+            Form1 form = Ui.Ready("acc",
+                "20140115 10:00:00 1.3000", "20140115 10:00:01 1.3000", "20140115 10:00:02.9 1.3004",
+                "20140115 10:00:04 1.3008", "20140115 10:00:05 1.3008");
+            Ui.Params(form, 1000, 1100, 0, 0, 0, 0, 0, 0, 3);
+            Ui.Backtest(form, true);
+            Assert.Equal(3, Ui.Trades(form).Single().ntickent);
+        }
+
+        [Fact]
         public void Acc2sHoldsABuyAndASellAtOnce()
         {
             Form1 form = Ui.Ready("acc2s",
@@ -135,6 +147,25 @@ namespace BaseStrat.Tests
             Assert.Equal(1.3011, trade.entR, 6);
             Assert.Equal("TP", trade.typeExt);
             Assert.Equal(5, trade.ntickext);
+        }
+
+        [Fact]
+        public void ScalpRecordsATradeOpenToTheEndOnce()
+        {
+            Form1 form = Ui.NewForm1();
+            Ui.AnswerFile(Ui.TempFile("news.csv", "nom,id,date,heure", "NFP,1,20140115,1000,2,20140115,1005"));
+            Ui.Click(form, "btnLoadNews_Click");
+            Ui.Load(form, "duka", Ui.Ticks("EURUSD.csv",
+                "20140115 09:58:00 1.3000", "20140115 09:59:30 1.3000", "20140115 10:00:00 1.3000",
+                "20140115 10:01:00 1.3010", "20140115 10:06:00 1.3012", "20140115 10:11:00 1.3012",
+                "20140115 10:12:00 1.3012"));
+            Ui.Get<ComboBox>(form, "comboBoxStrat").SelectedIndex = form.IndicesStrat["scalp"];
+            // the buy of the first news has no exit: the second news finds it still open
+            Ui.Params(form, 100, 500, 0, 0, 0, 0, 5, 0, 0);
+            Ui.Backtest(form, true);
+
+            Assert.Equal(new[] { "Open" }, Ui.Trades(form).Select(t => t.typeExt));
+            Assert.Equal(new[] { 4, 5, 6 }, form.BTs[0].balance.Select(b => b.ntickext));
         }
 
         [Fact]

@@ -92,7 +92,7 @@ namespace BaseStrat.Tests
         }
 
         /// <summary>
-        /// Writes a duka tick file from "yyyymmdd hh:mm:ss bid" lines in New York winter time
+        /// Writes a duka tick file from "yyyymmdd hh:mm:ss[.f] bid" lines in New York winter time
         /// (GMT - 4 for that feed); the ask is the bid plus one point.
         /// </summary>
         public static string Ticks(string name, params string[] ticks)
@@ -100,7 +100,7 @@ namespace BaseStrat.Tests
             return TempFile(name, ticks.Select(t =>
             {
                 string[] f = t.Split(' ');
-                DateTime gmt = DateTime.ParseExact(f[0] + " " + f[1], "yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture).AddHours(4);
+                DateTime gmt = DateTime.ParseExact(f[0] + " " + f[1], new[] { "yyyyMMdd HH:mm:ss", "yyyyMMdd HH:mm:ss.f" }, CultureInfo.InvariantCulture, DateTimeStyles.None).AddHours(4);
                 double bid = double.Parse(f[2], CultureInfo.InvariantCulture);
                 return gmt.ToString("yyyyMMdd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "," + f[2] + "," + (bid + 0.0001).ToString("0.00000", CultureInfo.InvariantCulture);
             }).ToArray());

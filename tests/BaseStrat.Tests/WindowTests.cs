@@ -156,6 +156,14 @@ namespace BaseStrat.Tests
         }
 
         [Fact]
+        public void CloseEndsTheProgram()
+        {
+            Form1 form = Ui.NewForm1();
+            Ui.Click(form, "btnCloseApp_Click");
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void ParametersAreSavedAndLoadedOnAFreshStart()
         {
             Form1 form = StrategyTests.PluginBacktest();
