@@ -112,7 +112,7 @@ namespace BaseStrat
             this.btnTraceGraph.TabIndex = 3;
             this.btnTraceGraph.Text = "Tracer";
             this.btnTraceGraph.Enabled = false;
-            this.btnTraceGraph.Click += new System.EventHandler(this.btnTraceGrah_Click);
+            this.btnTraceGraph.Click += new System.EventHandler(this.btnTraceGraph_Click);
             // 
             // btnAnulTraceGraph
             // 

@@ -47,7 +47,7 @@ namespace BaseStrat
 		    double tprice = 0;
 		    double comprice = 0;
 		    double tps = 0;
-		    string stock;
+		    string day_of_the_week;
 
 		    int newdateint = 0;
 		    int moddate = 0;
@@ -259,12 +259,12 @@ namespace BaseStrat
 		                  // End-of-week exit: a date change whose next tick is on a Sunday counts
 		                  // as the weekend gap. With eod_ok set, every date change closes the
 		                  // position.
-		                  stock = ((DayOfWeek)(datetime[i + 1].DayOfWeek)).ToString();
+		                  day_of_the_week = ((DayOfWeek)(datetime[i + 1].DayOfWeek)).ToString();
 
 		                     if (eow_ok == true || eod_ok == true)
 		                     {
 
-		                        if (stock == "Sunday" || eod_ok == true)
+		                        if (day_of_the_week == "Sunday" || eod_ok == true)
 
 		                        {
 		                           if (mp == 1)
@@ -538,7 +538,7 @@ namespace BaseStrat
 		    double comprice = 0;
 		    double tprice = 0;
 		    double tps = 0;
-		    string stock;
+		    string day_of_the_week;
 
 		    int newdateint = 0;
 		    int moddate = 0;
@@ -730,12 +730,12 @@ namespace BaseStrat
 		                moddate = ConvertDateTimeToDateInt(datetime[i]);
 		                if (i < nombreTickdata - 1 && newdateint != moddate)
 		                {
-		                   stock = ((DayOfWeek)(datetime[i + 1].DayOfWeek)).ToString();
+		                   day_of_the_week = ((DayOfWeek)(datetime[i + 1].DayOfWeek)).ToString();
 
 		                     if (eow_ok == true || eod_ok == true)
 		                     {
 
-		                        if (stock == "Sunday" || eod_ok == true)
+		                        if (day_of_the_week == "Sunday" || eod_ok == true)
 
 		                        {
 		                           if (mp == 1)

@@ -146,7 +146,7 @@ namespace BaseStrat
         /// </summary>
         private void chart1_GetToolTipText(object sender, System.Windows.Forms.DataVisualization.Charting.ToolTipEventArgs e)
         {
-            string x, datev, low, high, open, close;
+            string x, low, high, open, close;
             double _ask;
             double _spread = 0;
             double _bid;
@@ -279,7 +279,6 @@ namespace BaseStrat
         /// </summary>
         private void backgroundWorker4_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DataSet ds = new DataSet();
             bool ok = false;
             if (e.Error != null)
             {
@@ -342,13 +341,13 @@ namespace BaseStrat
                         if (typegraph == "line")
                         {
                             // on vérifier si l'extension est pour le sens
-                            int opregen = 0;
+                            int sensTrd = 0;
                             // Entry types containing "B" are treated as buys. A buy enters on the
                             // ask line (Series2) and exits on the bid line (Series1). Every other
                             // type is drawn the opposite way.
-                            if (typeent.IndexOf("B") != -1) opregen = 1; else opregen = -1;
+                            if (typeent.IndexOf("B") != -1) sensTrd = 1; else sensTrd = -1;
 
-                            if (opregen==1)
+                            if (sensTrd==1)
 
                             {
                                 if (tickgraphTrdEnt[i] < chart1.Series["Series1"].Points.Count() && tickgraphTrdEnt[i] != 0)

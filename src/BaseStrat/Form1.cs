@@ -599,11 +599,11 @@ namespace BaseStrat
             int indice = 0;
             int x = 0;
             int it = 0;
-            double o = 0, a = 0, accu = 10000, c = 0;
+            double open = 0, highPrice = 0, closePrice = 10000, lowPrice = 0;
             double TickTotTime = 0;
-            int hter = 0;
-            DateTime hter2 = new System.DateTime(2014, 10, 10);
-            DateTime hter3 = new System.DateTime(2014, 10, 10);
+            int iclose = 0;
+            DateTime barStart = new System.DateTime(2014, 10, 10);
+            DateTime tickTime = new System.DateTime(2014, 10, 10);
             double deltaTime = 0; 
             int i2 = 0;
 
@@ -684,22 +684,22 @@ namespace BaseStrat
                         // Selon variable en entree :
                         if (TypeRes == "ticks")
                         {
-                            // The first tick in range opens the first bar. The high (a) and low
-                            // (c) are then updated from the previous tick, because the current
+                            // The first tick in range opens the first bar. The high and low are
+                            // then updated from the previous tick, because the current
                             // tick may start the next bar.
                             if (x == 0)
                             {
-                                o = bid[i];
-                                a = bid[i];
-                                c = bid[i];
+                                open = bid[i];
+                                highPrice = bid[i];
+                                lowPrice = bid[i];
                                 indice = i;
 
                                 it = 0;
                             }
                             else
                             {
-                                a = Math.Max(a, (bid[i - 1]));
-                                c = Math.Min(c, (bid[i - 1]));
+                                highPrice = Math.Max(highPrice, (bid[i - 1]));
+                                lowPrice = Math.Min(lowPrice, (bid[i - 1]));
                             };
 
                                 // A bar closes after NbTicks ticks, at the last tick, or at the
@@ -707,8 +707,8 @@ namespace BaseStrat
                                 // current one.
                                 if ((i - indice >= NbTicks) || (i == nombreTickdata - 1) || (datetime[i] >= datefintrace))
                                 {
-                                    hter = i - 1;
-                                    accu = bid[hter];
+                                    iclose = i - 1;
+                                    closePrice = bid[iclose];
                                     
                                     if ((NbBT != 0) && (nbtrdTot != 0))
                                     {
@@ -739,25 +739,25 @@ namespace BaseStrat
                                     if (typegraph == "candelstick")
                                     {
                                         pointsTable.Rows.Add(
-                                        ConvertDateTimeToString(datetime[hter]),
-                                        a.ToString(myCultureInfo),
-                                        c.ToString(myCultureInfo),
-                                        o.ToString(myCultureInfo),
-                                        accu.ToString(myCultureInfo)
+                                        ConvertDateTimeToString(datetime[iclose]),
+                                        highPrice.ToString(myCultureInfo),
+                                        lowPrice.ToString(myCultureInfo),
+                                        open.ToString(myCultureInfo),
+                                        closePrice.ToString(myCultureInfo)
                                         );
                                         it++;
                                         // The current tick opens the next bar.
-                                        o = bid[i];
-                                        a = bid[i];
-                                        c = bid[i];
+                                        open = bid[i];
+                                        highPrice = bid[i];
+                                        lowPrice = bid[i];
                                     };
                                     // In line mode, only the bid and ask of the closing tick are
                                     // kept, one point per group.
                                     if (typegraph == "line")
                                     {
-                                        pointslistX.Add(ConvertDateTimeToString(datetime[hter]));
-                                        pointslistY1.Add(bid[hter]);
-                                        pointslistY2.Add(ask[hter]);
+                                        pointslistX.Add(ConvertDateTimeToString(datetime[iclose]));
+                                        pointslistY1.Add(bid[iclose]);
+                                        pointslistY2.Add(ask[iclose]);
                                         it++;
 
                                     };
@@ -770,35 +770,35 @@ namespace BaseStrat
                         {
                             if (x == 0)
                             {
-                                o = bid[i];
-                                a = bid[i];
-                                c = bid[i];
+                                open = bid[i];
+                                highPrice = bid[i];
+                                lowPrice = bid[i];
                                 indice = i;
 
                                 it = 0;
-                                hter2 = datetime[indice];
+                                barStart = datetime[indice];
                             }
                             else
                             {
-                                a = Math.Max(a, (bid[i - 1]));
-                                c = Math.Min(c, (bid[i - 1]));
+                                highPrice = Math.Max(highPrice, (bid[i - 1]));
+                                lowPrice = Math.Min(lowPrice, (bid[i - 1]));
                             };
 
-                            hter3 = datetime[i];
+                            tickTime = datetime[i];
                             // In time mode, interval is in milliseconds for seconds, minutes and
-                            // hours, but in days for "jours". It is set in btnTraceGrah_Click.
-                            if (TypeRes == "secondes" || TypeRes == "minutes" || TypeRes == "heures") deltaTime = (hter3 - hter2).TotalMilliseconds;
-                            if (TypeRes == "jours") deltaTime = (hter3 - hter2).TotalDays;
+                            // hours, but in days for "jours". It is set in btnTraceGraph_Click.
+                            if (TypeRes == "secondes" || TypeRes == "minutes" || TypeRes == "heures") deltaTime = (tickTime - barStart).TotalMilliseconds;
+                            if (TypeRes == "jours") deltaTime = (tickTime - barStart).TotalDays;
 
                             // The range end is tested against the next tick, so the last bar
                             // closes before leaving the range.
-                            if (i < nombreTickdata - 1) hter3 = datetime[i + 1];
-                            else hter3 = datetime[i];
+                            if (i < nombreTickdata - 1) tickTime = datetime[i + 1];
+                            else tickTime = datetime[i];
 
-                                if ((deltaTime >= interval) || (i == nombreTickdata - 1) || (hter3 > datefintrace))
+                                if ((deltaTime >= interval) || (i == nombreTickdata - 1) || (tickTime > datefintrace))
                                 {
-                                    hter = i - 1;
-                                    accu = bid[hter];
+                                    iclose = i - 1;
+                                    closePrice = bid[iclose];
                                     if ((NbBT != 0) && (nbtrdTot != 0))
                                     {
                                         for (int j = 1; j <= nbtrdTot; j++)
@@ -814,21 +814,21 @@ namespace BaseStrat
                                         }
                                     }
                                     indice = i;
-                                    hter2 = datetime[indice];
+                                    barStart = datetime[indice];
 
                                     if (typegraph == "candelstick")
                                     {
                                         pointsTable.Rows.Add(
-                                        ConvertDateTimeToString(datetime[hter]),
-                                        a.ToString(myCultureInfo),
-                                        c.ToString(myCultureInfo),
-                                        o.ToString(myCultureInfo),
-                                        accu.ToString(myCultureInfo)
+                                        ConvertDateTimeToString(datetime[iclose]),
+                                        highPrice.ToString(myCultureInfo),
+                                        lowPrice.ToString(myCultureInfo),
+                                        open.ToString(myCultureInfo),
+                                        closePrice.ToString(myCultureInfo)
                                         );
                                         it++;
-                                        o = bid[i];
-                                        a = bid[i];
-                                        c = bid[i];
+                                        open = bid[i];
+                                        highPrice = bid[i];
+                                        lowPrice = bid[i];
                                     };
                                 };
                         };
@@ -841,7 +841,7 @@ namespace BaseStrat
 
         }
 
-        private void btnTraceGrah_Click(object sender, EventArgs e)
+        private void btnTraceGraph_Click(object sender, EventArgs e)
         {
             typegraph = "line";
 

@@ -77,7 +77,7 @@ namespace BaseStrat
             DateTime date, datep = new DateTime(2014, 10, 10), datep0 = new DateTime(2014, 10, 10), dateG, dateD;
             CultureInfo enUS = new CultureInfo("en-US");
             // Low starts high, but Open, High and Low are all reset when x is 0, before first use.
-            double Open = 0, High = 0, Low = 10000, X = 0, Y = 0, front, time_elap_sec;
+            double Open = 0, High = 0, Low = 10000, Last = 0, time_elap_sec;
             int progressPercentage;
 
             nombreTickdata = bt.balance.Count();
@@ -172,7 +172,7 @@ namespace BaseStrat
                             // opens the next bar, so consecutive bars neither share nor skip a
                             // tick.
                             iokD = Math.Max(i - 1, 0);
-                            X = Math.Round(bt.balance[iokD].balance);
+                            Last = Math.Round(bt.balance[iokD].balance);
                             dateG = datetime[bt.balance[iokD].ntickext];
                             iokG = i;
                             //**************************** Type graph = candelstick ****************************************
@@ -182,7 +182,7 @@ namespace BaseStrat
                                 // Column order D, H, L, O, C must match the "H,L,O,C" binding in
                                 // RunWorkerCompleted. The tooltip then reads YValues 0 to 3 as
                                 // high, low, open, close.
-                                pointsTable.Rows.Add(new[] { ConvertDateTimeToString(dateG), High.ToString(enUS), Low.ToString(enUS), Open.ToString(enUS), X.ToString(enUS) });
+                                pointsTable.Rows.Add(new[] { ConvertDateTimeToString(dateG), High.ToString(enUS), Low.ToString(enUS), Open.ToString(enUS), Last.ToString(enUS) });
                                 ilast++;
                                 // The new bar opens at tick i, the tick that triggered the close.
                                 Open = Math.Round(bt.balance[i].balance); High = Math.Round(bt.balance[i].balance);
@@ -235,7 +235,7 @@ namespace BaseStrat
                         if (time_elap >= interval || i == nombreTickdata - 1 || (!FullData && datep0 > datefintrace))
                         {
                             iokD = Math.Max(i - 1, 0);
-                            X = Math.Round(bt.balance[iokD].balance);
+                            Last = Math.Round(bt.balance[iokD].balance);
                             dateG = datetime[bt.balance[iokD].ntickext];
                             iokG = i;
                             datep = datetime[bt.balance[iokG].ntickext];
@@ -243,7 +243,7 @@ namespace BaseStrat
 
                             if (typegraph == "candelstick")
                             {
-                                pointsTable.Rows.Add(new[] { ConvertDateTimeToString(dateG), High.ToString(enUS), Low.ToString(enUS), Open.ToString(enUS), X.ToString(enUS) });
+                                pointsTable.Rows.Add(new[] { ConvertDateTimeToString(dateG), High.ToString(enUS), Low.ToString(enUS), Open.ToString(enUS), Last.ToString(enUS) });
                                 ilast++;
                                 Open = Math.Round(bt.balance[i].balance); High = Math.Round(bt.balance[i].balance);
                                 Low = Math.Round(bt.balance[i].balance);

@@ -19,7 +19,7 @@ namespace BaseStrat
         public string TypeRes = "minutes";
         public int NbTicks = 5;
         public long interval = 0;
-        public DateTime datedebtrace, datefintrace; //for trace de plusieurs tradesBiz de la variable bt
+        public DateTime datedebtrace, datefintrace; //for trace de plusieurs trades de la variable bt
         public Boolean FullData = true;
         public Boolean trace_eq_trd = false; //traçage d'un seul trade ou de plusieurs
         public BT bt;
@@ -38,7 +38,6 @@ namespace BaseStrat
         public string Aff_st = "";
         public string Aff_st0 = "";
         public DateTime datedebfile, datefinfile;
-        Trades Trd;
         public int nombreTickdata = 0;
         public int highestPercentageReached = 0;
 
@@ -130,13 +129,13 @@ namespace BaseStrat
         void TraceGraph(BackgroundWorker worker, DoWorkEventArgs e)
         {
             int i, j;
-            int isave = 0, k = 0, l = 0;
+            int isave = 0, k = 0, iclose = 0;
             System.Globalization.CultureInfo culture_us = new System.Globalization.CultureInfo("en-US");
 
-            double open = 0, hightPrice = 0, lowPrice = 10000, closePrice = 0, dtlapse = 0;
+            double open = 0, closePrice = 0, lowPrice = 10000, highPrice = 0, dtlapse = 0;
             DateTime dtsave = new DateTime(2014, 10, 10);
             DateTime dtsave2 = new DateTime(2014, 10, 10);
-            DateTime dtprev = new DateTime(2014, 10, 10);
+            DateTime dtnext = new DateTime(2014, 10, 10);
             double dti1= 0;
 
             iStart = System.Environment.TickCount;
@@ -176,7 +175,6 @@ namespace BaseStrat
             // in the full arrays.
             for (i = 0; i < nombreTickdata; i++)
             {
-                DateTime dtemp = datetime.ElementAt(i);
                 if (FullData || (datetime.ElementAt(i) >= datedebtrace && datetime.ElementAt(i) <= datefintrace))
                 {
                     //Pour interrompre le backgroundworker
@@ -241,24 +239,24 @@ namespace BaseStrat
                     {
                         if (j == 0)
                         {
-                            open = bid[i]; closePrice = bid[i]; lowPrice = bid[i];
+                            open = bid[i]; highPrice = bid[i]; lowPrice = bid[i];
                             isave = i; k = 0;
                         }
                         else
                         {
                             // Each update reads the previous tick (i - 1), because the tick that
-                            // closes a bar opens the next one. closePrice holds the running
+                            // closes a bar opens the next one. highPrice holds the running
                             // maximum and lowPrice the running minimum of the bar.
-                            closePrice = Math.Max(closePrice, bid[i - 1]);
+                            highPrice = Math.Max(highPrice, bid[i - 1]);
                             lowPrice = Math.Min(lowPrice, bid[i - 1]);
                         }
 
                         if (i - isave >= NbTicks || i == nombreTickdata - 1	|| (!FullData && datetime.ElementAt(i) >= datefintrace))
                         {
-                            // The bar is labelled with, and its last value taken from, tick l = i
-                            // - 1. Tick i starts the next bar.
-                            l = Math.Max(i - 1, 0);
-                            hightPrice = bid[l];
+                            // The bar is labelled with, and its last value taken from, tick iclose =
+                            // i - 1. Tick i starts the next bar.
+                            iclose = Math.Max(i - 1, 0);
+                            closePrice = bid[iclose];
 
                             if (bt.nbTrd != 0)
                             {
@@ -293,20 +291,20 @@ namespace BaseStrat
                             if (typegraph == "candelstick")
                             {
                                 // The columns are filled in D,H,L,O,C order. H receives the
-                                // running maximum (closePrice), and C receives the bid of the last
+                                // running maximum (highPrice), and C receives the bid of the last
                                 // tick in the bar. The candlestick binding reads them back as
                                 // "H,L,O,C".
-                                pointsTable.Rows.Add(ConvertDateTimeToString(datetime.ElementAt(l)),
-                                            closePrice.ToString(culture_us), lowPrice.ToString(culture_us),
-                                            open.ToString(culture_us), hightPrice.ToString(culture_us));
+                                pointsTable.Rows.Add(ConvertDateTimeToString(datetime.ElementAt(iclose)),
+                                            highPrice.ToString(culture_us), lowPrice.ToString(culture_us),
+                                            open.ToString(culture_us), closePrice.ToString(culture_us));
                                 k++;
-                                open = bid[i]; closePrice = bid[i]; lowPrice = bid[i];
+                                open = bid[i]; highPrice = bid[i]; lowPrice = bid[i];
                             }
                             if (typegraph == "line")
                             {
-                                pointslistX.Add(ConvertDateTimeToString(datetime.ElementAt(l)));
-                                pointslistY1.Add(bid[l]);
-                                pointslistY2.Add(ask[l]);
+                                pointslistX.Add(ConvertDateTimeToString(datetime.ElementAt(iclose)));
+                                pointslistY1.Add(bid[iclose]);
+                                pointslistY2.Add(ask[iclose]);
                                 k++;
                             }
                         }
@@ -317,13 +315,13 @@ namespace BaseStrat
                     {
                         if (j == 0)
                         {
-                            open = bid[i]; closePrice = bid[i]; lowPrice = bid[i];
+                            open = bid[i]; highPrice = bid[i]; lowPrice = bid[i];
                             isave = i; k = 0;
                             dtsave = datetime.ElementAt(isave);
                         }
                         else
                         {
-                            closePrice = Math.Max(closePrice, bid[i - 1]);
+                            highPrice = Math.Max(highPrice, bid[i - 1]);
                             lowPrice = Math.Min(lowPrice, bid[i - 1]);
                         }
                         dtsave2 = datetime.ElementAt(i);
@@ -339,16 +337,16 @@ namespace BaseStrat
                         // Looks ahead one tick so that the bar closes on the last tick inside the
                         // span rather than on the first tick past it.
                         if (i < nombreTickdata - 1)
-                            dtprev = datetime.ElementAt(i + 1);
+                            dtnext = datetime.ElementAt(i + 1);
                         else
-                            dtprev = datetime.ElementAt(i);
+                            dtnext = datetime.ElementAt(i);
 
                         // A bar closes when its elapsed time reaches interval, on the last tick,
                         // or, when only the span is traced, when the next tick leaves it.
-                        if (dtlapse >= interval || i == nombreTickdata - 1 || (!FullData && dtprev > datefintrace))
+                        if (dtlapse >= interval || i == nombreTickdata - 1 || (!FullData && dtnext > datefintrace))
                         {
-                            l = Math.Max(i - 1, 0);
-                            hightPrice = bid[l];
+                            iclose = Math.Max(i - 1, 0);
+                            closePrice = bid[iclose];
 
                             if (bt.nbTrd != 0)
                             {
@@ -376,12 +374,12 @@ namespace BaseStrat
 
                             if (typegraph == "candelstick")
                             {
-                                pointsTable.Rows.Add(ConvertDateTimeToString(datetime.ElementAt(l)),
-                                            closePrice.ToString(culture_us), lowPrice.ToString(culture_us),
-                                            open.ToString(culture_us), hightPrice.ToString(culture_us));
+                                pointsTable.Rows.Add(ConvertDateTimeToString(datetime.ElementAt(iclose)),
+                                            highPrice.ToString(culture_us), lowPrice.ToString(culture_us),
+                                            open.ToString(culture_us), closePrice.ToString(culture_us));
                                 k++;
 
-                                open = bid[i]; closePrice = bid[i]; lowPrice = bid[i];
+                                open = bid[i]; highPrice = bid[i]; lowPrice = bid[i];
                             }
                             
                         }
@@ -403,24 +401,24 @@ namespace BaseStrat
 
                 // A candlestick's low and high are among its Y values. A view that holds no
                 // points leaves the Y scale as it is.
-                var series1Max = chart1.Series["Series1"].Points.Where((x, i) => i >= start && i <= end).SelectMany(x => x.YValues).ToArray();
-                if (series1Max.Length == 0) return;
+                var prices = chart1.Series["Series1"].Points.Where((x, i) => i >= start && i <= end).SelectMany(x => x.YValues).ToArray();
+                if (prices.Length == 0) return;
 
                 if (chart1.Series.IndexOf("Series2") != -1)
                 {
-                    var series2Max = chart1.Series["Series2"].Points.Where((x, i) => i >= start && i <= end).Select(x => x.YValues[0]).ToArray();
-                    var maxValue = series1Max.Min();
-                    var minValue = series2Max.Max();
+                    var pricesS2 = chart1.Series["Series2"].Points.Where((x, i) => i >= start && i <= end).Select(x => x.YValues[0]).ToArray();
+                    var minValue = prices.Min();
+                    var maxValue = pricesS2.Max();
 
-                    chart1.ChartAreas[0].AxisY.ScaleView.Position = maxValue;
-                    chart1.ChartAreas[0].AxisY.ScaleView.Size = minValue - maxValue;
+                    chart1.ChartAreas[0].AxisY.ScaleView.Position = minValue;
+                    chart1.ChartAreas[0].AxisY.ScaleView.Size = maxValue - minValue;
                 }
                 else
                 {
-                    var maxValue = series1Max.Min();
-                    var minValue = series1Max.Max();
-                    chart1.ChartAreas[0].AxisY.ScaleView.Position = maxValue;
-                    chart1.ChartAreas[0].AxisY.ScaleView.Size = minValue - maxValue;
+                    var minValue = prices.Min();
+                    var maxValue = prices.Max();
+                    chart1.ChartAreas[0].AxisY.ScaleView.Position = minValue;
+                    chart1.ChartAreas[0].AxisY.ScaleView.Size = maxValue - minValue;
                 }
 
             }
@@ -652,8 +650,8 @@ namespace BaseStrat
         private void chart1_GetToolTipText(object sender, ToolTipEventArgs e)
         {
             string axislabel="", hp="", lp="", op="", cop="";
-            double bd, ad;
-            double fg = 0;
+            double _bid, _ask;
+            double _spread = 0;
             string workstring = "";
 
             //Check selected chart element and set tooltip text for it
@@ -701,13 +699,13 @@ namespace BaseStrat
                 if (typegraph == "line")
                 {
                     axislabel = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
-                    bd = chart1.Series["Series1"].Points[e.HitTestResult.PointIndex].YValues[0];
-                    ad = chart1.Series["Series2"].Points[e.HitTestResult.PointIndex].YValues[0];
+                    _bid = chart1.Series["Series1"].Points[e.HitTestResult.PointIndex].YValues[0];
+                    _ask = chart1.Series["Series2"].Points[e.HitTestResult.PointIndex].YValues[0];
                     // The spread is in points, rounded to one decimal. With ask 1.10012, bid
                     // 1.10000 and point 0.0001, this gives 1.2.
-                    fg = Math.Round(10 * (ad - bd) / point);
-                    fg = fg / (double)10;
-                    e.Text = workstring + axislabel + "\nask=" + ad.ToString() + "\nbid=" + bd.ToString() + "\nspread=" +  fg.ToString();
+                    _spread = Math.Round(10 * (_ask - _bid) / point);
+                    _spread = _spread / 10;
+                    e.Text = workstring + axislabel + "\nask=" + _ask.ToString() + "\nbid=" + _bid.ToString() + "\nspread=" +  _spread.ToString();
                 }
 
                 if(typegraph=="candelstick")
@@ -744,7 +742,6 @@ namespace BaseStrat
 
         private void backgroundWorker4_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DataSet ds = new DataSet();
             var b_results = false;
 
 
@@ -818,17 +815,17 @@ namespace BaseStrat
 
                     if (typegraph == "line")
                     {
-                        int mzk = 0;
+                        int sensTrd = 0;
                         // A trade type containing "B" puts the entry marker on the ask series
                         // (Series2) and the exit marker on bid (Series1). Otherwise the two are
                         // swapped. Both series have the same length, so checking against the
                         // Series1 count covers Series2.
                         if (tpe.IndexOf("B") != -1)
-                            mzk = 1;
+                            sensTrd = 1;
                         else
-                            mzk = -1;
+                            sensTrd = -1;
 
-                        if (mzk == 1)
+                        if (sensTrd == 1)
                         {
                             if (tickgraphTrdEnt[num_trd] < chart1.Series["Series1"].Points.Count() && tickgraphTrdEnt[num_trd] != 0)
                             {
@@ -881,8 +878,8 @@ namespace BaseStrat
             if (b_results)
             {
 
-                int l = System.Environment.TickCount - iStart;
-                string ric = "Ready\ndurée = " + Convert.ToDouble(l.ToString()) / 1000 + " s"
+                int duree = System.Environment.TickCount - iStart;
+                string ric = "Ready\ndurée = " + Convert.ToDouble(duree) / 1000 + " s"
                    + "\nnbre de ticks = " + nombreTickdata.ToString();
                 label1.Text = ric;
 

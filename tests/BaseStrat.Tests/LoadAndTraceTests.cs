@@ -69,7 +69,7 @@ namespace BaseStrat.Tests
                 Ui.Get<TextBox>(dialog, countBox).Text = count;
                 Ui.Get<Button>(dialog, "buttonOptionstrace").PerformClick();
             });
-            Ui.RunWorker(form, "backgroundWorker4", () => Ui.Click(form, "btnTraceGrah_Click"));
+            Ui.RunWorker(form, "backgroundWorker4", () => Ui.Click(form, "btnTraceGraph_Click"));
             return Ui.Get<Chart>(form, "chart1").Series["Series1"];
         }
 

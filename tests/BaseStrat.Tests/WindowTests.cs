@@ -146,7 +146,7 @@ namespace BaseStrat.Tests
                 Ui.Get<CheckBox>(dialog, "checkBoxAffTrd").Checked = true;
                 Ui.Get<Button>(dialog, "buttonOptionstrace").PerformClick();
             });
-            Ui.RunWorker(form, "backgroundWorker4", () => Ui.Click(form, "btnTraceGrah_Click"));
+            Ui.RunWorker(form, "backgroundWorker4", () => Ui.Click(form, "btnTraceGraph_Click"));
 
             Chart chart = Ui.Get<Chart>(form, "chart1");
             // a buy enters on the ask line and leaves on the bid line
