@@ -13,7 +13,7 @@ namespace BaseStrat
 		void BT_acc_bgw(BackgroundWorker worker, DoWorkEventArgs e,  double p1, double p2, double p3, double p4, double p5, double p6, double p7, double p8, double p9)
 		{
 			int iB=0, iS=0;
-			int iBreal=0,iSreal=0;
+			int tickDate=0,prevDate=0;
 			int lastTickTime = 0;
 			double deltaTdeb, deltaTfin, TS, SL, BE, TP, trig, slip, ACC;
 			double deltaP = 0, triggerT = 1, delta = 3;
@@ -25,15 +25,15 @@ namespace BaseStrat
 			double devise = 0;
 			double SL_price=0, BE_price=0, newTS=0, stopPrice=0;
 
-			int indDB;
+			int tickTime;
 			int iD1 = 0, iD2 = 0;
-			int iTso;
+			int prevTime;
 			worker.ReportProgress(0);
 
 			// p1 is an HHMM time turned into HHMMSS to match ConvertDateTimeToTimeInt, e.g. 930
 			// gives 10000*9 + 100*30 = 93000. p2 is converted the same way.
 			deltaTdeb = 10000 * Math.Floor(p1/100) + 100*(p1-100*Math.Floor(p1/100));
-			deltaTfin = 10000 * Math.Floor(Convert.ToDouble(p2)/100) + 100*(p2-100*Math.Floor(p2/100));
+			deltaTfin = 10000 * Math.Floor(p2/100) + 100*(p2-100*Math.Floor(p2/100));
 			TS = p3;
 			SL = p4;
 			BE = p5;
@@ -86,13 +86,13 @@ namespace BaseStrat
 					worker.ReportProgress(percentageComplete);
 				}				
 
-				iTso = ConvertDateTimeToTimeInt(datetime[i-1],false);
+				prevTime = ConvertDateTimeToTimeInt(datetime[i-1],false);
 				// When the start is at or before the end, the window lies within one day, e.g.
 				// 0800 to 1700 needs both bounds to hold.
-				if (deltaTdeb <= deltaTfin) doACC = (iTso >= deltaTdeb) && (iTso <= deltaTfin);
+				if (deltaTdeb <= deltaTfin) doACC = (prevTime >= deltaTdeb) && (prevTime <= deltaTfin);
 				// When the start is after the end, the window crosses midnight, e.g. 2200 to 0200,
 				// so either bound is enough.
-				if (deltaTdeb > deltaTfin) doACC = (iTso >= deltaTdeb) || (iTso <= deltaTfin);
+				if (deltaTdeb > deltaTfin) doACC = (prevTime >= deltaTdeb) || (prevTime <= deltaTfin);
 
 				// Outside the window the reference price and time are cleared. Because an entry
 				// needs deltaP != 0, the first eligible tick back inside the window only sets a
@@ -108,19 +108,19 @@ namespace BaseStrat
 					BEok = false;
 					TSok = false;
 					
-					iSreal = ConvertDateTimeToDateInt(datetime[i-1]);
-					iBreal = ConvertDateTimeToDateInt(datetime[i]);
-					indDB = ConvertDateTimeToTimeInt(datetime[i],true);
+					prevDate = ConvertDateTimeToDateInt(datetime[i-1]);
+					tickDate = ConvertDateTimeToDateInt(datetime[i]);
+					tickTime = ConvertDateTimeToTimeInt(datetime[i],true);
 					// Slope and elapsed time are measured only within one calendar date. On a date
 					// change the tick becomes the time reference and no signal is taken from it.
-					if (iBreal == iSreal)
+					if (tickDate == prevDate)
 					{
 						slope = bid[i] - deltaP;	// slope = variation de prix
-						deltaTick = (indDB - lastTickTime)/1000.0;
+						deltaTick = (tickTime - lastTickTime)/1000.0;
 					}
 					else
 					{
-						lastTickTime = indDB;
+						lastTickTime = tickTime;
 						deltaTick = 0;
 						slope = 0;
 					}
@@ -169,7 +169,7 @@ namespace BaseStrat
 							}
 						}
 						deltaP = bid[i];
-						lastTickTime = indDB;
+						lastTickTime = tickTime;
 					}
 				}
 
@@ -441,7 +441,7 @@ namespace BaseStrat
 		/// </summary>
 		void BT_acc2sens_bgw(BackgroundWorker worker, DoWorkEventArgs e,  double p1, double p2, double p3, double p4, double p5, double p6, double p7, double p8, double p9)
 		{
-			int iB=0, iS=0, iBreal=0,iSreal=0;
+			int iB=0, iS=0, tickDate=0,prevDate=0;
 			int lastTickTime = 0;
 			double deltaTdeb, deltaTfin, TS, SL, BE, TP, trig, slip, ACC;
 			double deltaP = 0, triggerT = 1, delta = 3;
@@ -459,15 +459,15 @@ namespace BaseStrat
 			double BE_Sell_price=0, newTS_Sell=0;
 			double stopBuyPrice=0, stopSellPrice=0;
 
-			int indDB;
+			int tickTime;
 			
 			int iD1 = 0, iD2 = 0;
-			int iTso;
+			int prevTime;
 		//	let's start
 			worker.ReportProgress(0);
 
 			deltaTdeb = 10000 * Math.Floor(p1/100) + 100*(p1-100*Math.Floor(p1/100));
-			deltaTfin = 10000 * Math.Floor(Convert.ToDouble(p2)/100) + 100*(p2-100*Math.Floor(p2/100));
+			deltaTfin = 10000 * Math.Floor(p2/100) + 100*(p2-100*Math.Floor(p2/100));
 			TS = p3;
 			SL = p4;
 			BE = p5;
@@ -513,9 +513,9 @@ namespace BaseStrat
 					highestPercentageReached = percentageComplete;
 					worker.ReportProgress(percentageComplete);
 				}				
-				iTso = ConvertDateTimeToTimeInt(datetime[i-1],false);
-				if (deltaTdeb <= deltaTfin) doACC = (iTso >= deltaTdeb) && (iTso <= deltaTfin);
-				if (deltaTdeb > deltaTfin) doACC = (iTso >= deltaTdeb) || (iTso <= deltaTfin);
+				prevTime = ConvertDateTimeToTimeInt(datetime[i-1],false);
+				if (deltaTdeb <= deltaTfin) doACC = (prevTime >= deltaTdeb) && (prevTime <= deltaTfin);
+				if (deltaTdeb > deltaTfin) doACC = (prevTime >= deltaTdeb) || (prevTime <= deltaTfin);
 
 				if (doACC == false)
 				{		// hors plage acc
@@ -539,17 +539,17 @@ namespace BaseStrat
 						BESellok = false;
 						TSSellok = false;
 					}
-					iSreal = ConvertDateTimeToDateInt(datetime[i-1]);
-					iBreal = ConvertDateTimeToDateInt(datetime[i]);
-					indDB = ConvertDateTimeToTimeInt(datetime[i],true);
-					if (iBreal == iSreal)
+					prevDate = ConvertDateTimeToDateInt(datetime[i-1]);
+					tickDate = ConvertDateTimeToDateInt(datetime[i]);
+					tickTime = ConvertDateTimeToTimeInt(datetime[i],true);
+					if (tickDate == prevDate)
 					{
 						slope = bid[i] - deltaP;	// slope = variation de prix
-						deltaTick = (indDB - lastTickTime)/1000.0;
+						deltaTick = (tickTime - lastTickTime)/1000.0;
 					}
 					else
 					{
-						lastTickTime = indDB;
+						lastTickTime = tickTime;
 						deltaTick = 0;
 						slope = 0;
 					}
@@ -584,7 +584,7 @@ namespace BaseStrat
 							}
 						}
 						deltaP = bid[i];
-						lastTickTime = indDB;
+						lastTickTime = tickTime;
 					}
 				}
 
@@ -847,7 +847,7 @@ namespace BaseStrat
 		void BT_acc3mars_bgw(BackgroundWorker worker, DoWorkEventArgs e,  double p1, double p2, double p3, double p4, double p5, double p6, double p7, double p8, double p9)
 		{
 			int iB=0, iS=0;
-			int iBreal=0,iSreal=0;
+			int tickDate=0,prevDate=0;
 			int lastTickTime = 0;
 			double deltaTdeb, deltaTfin, Prfb, SL, BE, BEprf, accb, slip, ACC;
 			double deltaP = 0, triggerT = 1, delta = 3;
@@ -860,13 +860,13 @@ namespace BaseStrat
 			double devise = 0;
 			double SL_price=0, BE_price=0, stopPrice=0;
 
-			int indDB;
+			int tickTime;
 			int iD1 = 0, iD2 = 0;
-			int iTso;
+			int prevTime;
 			worker.ReportProgress(0);
 
 			deltaTdeb = 10000 * Math.Floor(p1/100) + 100*(p1-100*Math.Floor(p1/100));
-			deltaTfin = 10000 * Math.Floor(Convert.ToDouble(p2)/100) + 100*(p2-100*Math.Floor(p2/100));
+			deltaTfin = 10000 * Math.Floor(p2/100) + 100*(p2-100*Math.Floor(p2/100));
 			Prfb = p3;
 			SL = p4;
 			BE = p5;
@@ -913,9 +913,9 @@ namespace BaseStrat
 					worker.ReportProgress(percentageComplete);
 				}
 
-				iTso = ConvertDateTimeToTimeInt(datetime[i-1],false);
-				if (deltaTdeb <= deltaTfin) doACC = (iTso >= deltaTdeb) && (iTso <= deltaTfin);
-				if (deltaTdeb > deltaTfin) doACC = (iTso >= deltaTdeb) || (iTso <= deltaTfin);
+				prevTime = ConvertDateTimeToTimeInt(datetime[i-1],false);
+				if (deltaTdeb <= deltaTfin) doACC = (prevTime >= deltaTdeb) && (prevTime <= deltaTfin);
+				if (deltaTdeb > deltaTfin) doACC = (prevTime >= deltaTdeb) || (prevTime <= deltaTfin);
 
 				if (doACC == false)
 				{		// hors plage acc
@@ -933,17 +933,17 @@ namespace BaseStrat
 						BEok = false;
 						accbok = false;
 					}
-					iSreal = ConvertDateTimeToDateInt(datetime[i-1]);
-					iBreal = ConvertDateTimeToDateInt(datetime[i]);
-					indDB = ConvertDateTimeToTimeInt(datetime[i],true);
-					if (iBreal == iSreal)
+					prevDate = ConvertDateTimeToDateInt(datetime[i-1]);
+					tickDate = ConvertDateTimeToDateInt(datetime[i]);
+					tickTime = ConvertDateTimeToTimeInt(datetime[i],true);
+					if (tickDate == prevDate)
 					{
 						slope = bid[i] - deltaP;	// slope = variation de prix
-						deltaTick = (indDB - lastTickTime)/1000.0;
+						deltaTick = (tickTime - lastTickTime)/1000.0;
 					}
 					else
 					{
-						lastTickTime = indDB;
+						lastTickTime = tickTime;
 						deltaTick = 0;
 						slope = 0;
 					}
@@ -980,7 +980,7 @@ namespace BaseStrat
 							accFail = (mp*slope/deltaTick <= ACC*point);
 						}
 						deltaP = bid[i];
-						lastTickTime = indDB;
+						lastTickTime = tickTime;
 					}
 				}
 
