@@ -61,15 +61,15 @@ namespace BaseStrat
 		    // with the time from ConvertDateTimeToTimeInt(..., false). For example, p1 = 1430
 		    // gives 10000*14 + 100*30 = 143000. p2 is scaled the same way for the end time.
 		    heuredebut = 10000 * System.Math.Floor(p1 / 100) + 100 * (p1 - 100 * System.Math.Floor(p1 / 100));
-		    heurefin = 10000 * System.Math.Floor(System.Convert.ToDouble(p2) / 100) + 100 * (p2 - 100 * System.Math.Floor(p2 / 100));
-		    TS_double = (double)p3;
-		    SL_double = (double)p4;
-		    BE_double = (double)p5;
-		    TP_double = (double)p6;
-		    trigval = (double)p7;
-		    slipval = (double)p8;
+		    heurefin = 10000 * System.Math.Floor(p2 / 100) + 100 * (p2 - 100 * System.Math.Floor(p2 / 100));
+		    TS_double = p3;
+		    SL_double = p4;
+		    BE_double = p5;
+		    TP_double = p6;
+		    trigval = p7;
+		    slipval = p8;
 
-		    nminval = (double)p9;
+		    nminval = p9;
 
 		    // Each call adds one run. The results slot and Trds and balance use index NbBT - 1.
 		    NbBT++;
@@ -97,7 +97,7 @@ namespace BaseStrat
 		       {
 		       	int iStop = System.Environment.TickCount - iStart;		
 				double endtime = System.Convert.ToDouble(iStop) / 1000;		
-				endtime = (double)(endtime * ((double)nombreTickdata / 200000));
+				endtime = endtime * ((double)nombreTickdata / 200000);
 				if (System.Math.Floor(endtime / 60) != 0) {Aff_st0 = "Calculate...\nNombre de ticks : " + nombreTickdata + "\ndurée estimée = " + System.Math.Floor(endtime / 60) + " mn " + System.Math.Round(endtime - 60 * System.Math.Floor(endtime / 60), 1) + " s";}
 				if (System.Math.Floor(endtime / 60) == 0) {Aff_st0 = "Calculate...\nNombre de ticks : " + nombreTickdata + "\ndurée estimée = " + System.Math.Round(endtime, 1) + " s";}
 				Aff_st = Aff_st0 + "\ntick n° " + i;
@@ -259,7 +259,7 @@ namespace BaseStrat
 		                  // End-of-week exit: a date change whose next tick is on a Sunday counts
 		                  // as the weekend gap. With eod_ok set, every date change closes the
 		                  // position.
-		                  day_of_the_week = ((DayOfWeek)(datetime[i + 1].DayOfWeek)).ToString();
+		                  day_of_the_week = datetime[i + 1].DayOfWeek.ToString();
 
 		                     if (eow_ok == true || eod_ok == true)
 		                     {
@@ -549,14 +549,14 @@ namespace BaseStrat
 		    worker.ReportProgress(0);
 
 		    heuredebut = 10000 * System.Math.Floor(p1 / 100) + 100 * (p1 - 100 * System.Math.Floor(p1 / 100));
-		    heurefin = 10000 * System.Math.Floor(System.Convert.ToDouble(p2) / 100) + 100 * (p2 - 100 * System.Math.Floor(p2 / 100));
-		    TS_double = (double)p3;
-		    SL_double = (double)p4;
-		    BE_double = (double)p5;
-		    TP_double = (double)p6;
-		    trigval = (double)p7;
-		    slipval = (double)p8;
-		    nminval = (double)p9;
+		    heurefin = 10000 * System.Math.Floor(p2 / 100) + 100 * (p2 - 100 * System.Math.Floor(p2 / 100));
+		    TS_double = p3;
+		    SL_double = p4;
+		    BE_double = p5;
+		    TP_double = p6;
+		    trigval = p7;
+		    slipval = p8;
+		    nminval = p9;
 
 		    NbBT++;
 		    resetBT();
@@ -579,7 +579,7 @@ namespace BaseStrat
 		        {
 		        	int iStop = System.Environment.TickCount - iStart;		
 					double endtime = System.Convert.ToDouble(iStop) / 1000;		
-					endtime = (double)(endtime * ((double)nombreTickdata / 200000));
+					endtime = endtime * ((double)nombreTickdata / 200000);
 					if (System.Math.Floor(endtime / 60) != 0) {Aff_st0 = "Calculate...\nNombre de ticks : " + nombreTickdata + "\ndurée estimée = " + System.Math.Floor(endtime / 60) + " mn " + System.Math.Round(endtime - 60 * System.Math.Floor(endtime / 60), 1) + " s";}
 					if (System.Math.Floor(endtime / 60) == 0) {Aff_st0 = "Calculate...\nNombre de ticks : " + nombreTickdata + "\ndurée estimée = " + System.Math.Round(endtime, 1) + " s";}
 					Aff_st = Aff_st0 + "\ntick n° " + i;
@@ -730,7 +730,7 @@ namespace BaseStrat
 		                moddate = ConvertDateTimeToDateInt(datetime[i]);
 		                if (i < nombreTickdata - 1 && newdateint != moddate)
 		                {
-		                   day_of_the_week = ((DayOfWeek)(datetime[i + 1].DayOfWeek)).ToString();
+		                   day_of_the_week = datetime[i + 1].DayOfWeek.ToString();
 
 		                     if (eow_ok == true || eod_ok == true)
 		                     {

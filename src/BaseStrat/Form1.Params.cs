@@ -210,7 +210,7 @@ namespace BaseStrat
                     // belongs to.
                     {
 
-                        x = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
+                        x = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel;
 
                         // Series1 holds bid and Series2 holds ask, read at the same index. Both
                         // series are bound to the same X list.
@@ -230,7 +230,7 @@ namespace BaseStrat
                 }
                 if (typegraph == "candelstick")
                 {
-                    x = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
+                    x = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel;
 
                     // The Y values are in the order bound in RunWorkerCompleted ("H,L,O,C"): index
                     // 0 is high, 1 is low, 2 is open and 3 is close.
@@ -397,7 +397,7 @@ namespace BaseStrat
             {
                 // TickCount is in milliseconds. For example, 2500 ms shows as "2.5 s".
                 int duree = System.Environment.TickCount - iStart;
-                string st = "Ready\ndurée = " + Convert.ToDouble(duree.ToString()) / 1000 + " s" + "\nnbre de ticks = " + nombreTickdata.ToString();
+                string st = "Ready\ndurée = " + Convert.ToDouble(duree) / 1000 + " s" + "\nnbre de ticks = " + nombreTickdata.ToString();
                 labelInfo.Text = st;
             }
         }
@@ -526,7 +526,7 @@ namespace BaseStrat
                 // A cancelled dialog writes nothing.
                 if (fileDialog.ShowDialog() == DialogResult.OK && fileDialog.FileName != "")
                 {
-                    var fileStream = (System.IO.FileStream)fileDialog.OpenFile();
+                    var fileStream = fileDialog.OpenFile();
                     using (StreamWriter writer = new StreamWriter(fileStream))
                     {
                         writer.Write(listeparams);

@@ -201,7 +201,7 @@ namespace BaseStrat
                     }
                     // The value is cast to float before dividing, so the percentage is not
                     // truncated to 0 until the end.
-                    iperc = (int)(((float)100 * ii) / (float)nbretradednews);
+                    iperc = (int)(100f * ii / nbretradednews);
 
                     if (ii < 5)
                         Aff_st = "Calculate...";

@@ -281,7 +281,7 @@ namespace BaseStrat
                 // TickCount difference in milliseconds. It stays correct across the 32-bit
                 // wraparound as long as the run is shorter than about 24.8 days.
                 int x = Environment.TickCount - iStart;
-                labelInfo.Text = "Ready\ndurée = " + Convert.ToDouble(x.ToString()) / 1000 + " s";
+                labelInfo.Text = "Ready\ndurée = " + Convert.ToDouble(x) / 1000 + " s";
                 btnTraceGraph.Enabled = true;
                 btnSeeEq.Enabled = true;
                 btnOptimize.Enabled = true;
@@ -318,7 +318,7 @@ namespace BaseStrat
             else
             {
                 int x = Environment.TickCount - iStart;
-                labelInfo.Text = "Ready\ndurée = " + Convert.ToDouble(x.ToString()) / 1000 + " s\nnbre de tests = " + NbBT.ToString();
+                labelInfo.Text = "Ready\ndurée = " + Convert.ToDouble(x) / 1000 + " s\nnbre de tests = " + NbBT.ToString();
                 // Form3 receives the BTs array itself along with NbBT, the number of entries
                 // filled.
                 Form3 form = new Form3(datedebfile, datefinfile,TypeStrat,NbBT, BTs, this);
@@ -376,7 +376,7 @@ namespace BaseStrat
             {
                 // Shows the last two loaded ticks, those there are.
                 int x = Environment.TickCount - iStart;
-                string Affich = "Ready\ndurée = " + Convert.ToDouble(x.ToString()) / 1000 + " s\nnbre de lignes = " + nombreTickdata.ToString();
+                string Affich = "Ready\ndurée = " + Convert.ToDouble(x) / 1000 + " s\nnbre de lignes = " + nombreTickdata.ToString();
                 if (nombreTickdata > 1) Affich = Affich + "\navant dernière ligne : " + ConvertDateTimeToString(datetime[nombreTickdata - 2]) + " " + bid[nombreTickdata - 2].ToString() + " " + ask[nombreTickdata - 2].ToString();
                 if (nombreTickdata > 0) Affich = Affich + "\ndernière ligne : " + ConvertDateTimeToString(datetime[nombreTickdata - 1]) + " " + bid[nombreTickdata - 1].ToString() + " " + ask[nombreTickdata - 1].ToString();
                 labelInfo.Text = Affich;

@@ -1004,7 +1004,7 @@ namespace BaseStrat
                 int IntNewsTotTime = Environment.TickCount - iStart;
 
                 labelInfo.Text = "Ready\ndurée = " +
-                (Convert.ToDouble(IntNewsTotTime.ToString())/1000).ToString()
+                (Convert.ToDouble(IntNewsTotTime)/1000).ToString()
                 + " s\nnombre de news : " + nombreNews.ToString() + (nombreNews == 0 ? "" : "\ndernière news : "
                 + datenews[nombreNews - 1].ToString() + " " + timenews[nombreNews - 1].ToString() + " (hhmmss)");
                 

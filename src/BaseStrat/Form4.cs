@@ -486,7 +486,7 @@ namespace BaseStrat
                     {
                         // Each point shows its own values.
                         {
-                            date = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
+                            date = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel;
                             open = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].YValues[0].ToString();
                             e.Text = date + "\nbalance=" + open;
                         }
@@ -495,7 +495,7 @@ namespace BaseStrat
 
                 if (typegraph == "candelstick")
                 {
-                    date = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
+                    date = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel;
                     open = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].YValues[2].ToString();
                     high = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].YValues[0].ToString();
                     low = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].YValues[1].ToString();

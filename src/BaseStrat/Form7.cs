@@ -698,7 +698,7 @@ namespace BaseStrat
 
                 if (typegraph == "line")
                 {
-                    axislabel = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
+                    axislabel = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel;
                     _bid = chart1.Series["Series1"].Points[e.HitTestResult.PointIndex].YValues[0];
                     _ask = chart1.Series["Series2"].Points[e.HitTestResult.PointIndex].YValues[0];
                     // The spread is in points, rounded to one decimal. With ask 1.10012, bid
@@ -710,7 +710,7 @@ namespace BaseStrat
 
                 if(typegraph=="candelstick")
                 {
-                    axislabel = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel.ToString();
+                    axislabel = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].AxisLabel;
                     // The YValues order follows the "H,L,O,C" binding: 0 H, 1 L, 2 O, 3 C.
                     op = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].YValues[2].ToString();
                     hp = chart1.Series[e.HitTestResult.Series.Name].Points[e.HitTestResult.PointIndex].YValues[0].ToString();
