@@ -394,7 +394,6 @@ namespace BaseStrat
 			BTs[NbBT-1].ClosePrf=bal;
 			BTs[NbBT-1].OpenPrf = openprf;
 			BTs[NbBT-1].DDMax = DDmax;
-			BTs[NbBT-1].DDMax = DDmax;
 			BTs[NbBT-1].nbTrd = nbtrdB+nbtrdS;
 
 			BTs[NbBT-1].nbtrdB = nbtrdB;
@@ -801,7 +800,6 @@ namespace BaseStrat
 			BTs[NbBT-1].Equity = bal+openprf;
 			BTs[NbBT-1].ClosePrf=bal;
 			BTs[NbBT-1].OpenPrf = openprf;
-			BTs[NbBT-1].DDMax = DDmax;
 			BTs[NbBT-1].DDMax = DDmax;
 			BTs[NbBT-1].nbTrd = nbtrdB+nbtrdS;
 

@@ -462,7 +462,6 @@ namespace BaseStrat
 		    BTs[NbBT - 1].ClosePrf = bal;
 		    BTs[NbBT - 1].OpenPrf = openprf;
 		    BTs[NbBT - 1].DDMax = DDmax;
-		    BTs[NbBT - 1].DDMax = DDmax;
 		    BTs[NbBT - 1].nbTrd = nbtrdB + nbtrdS;
 		    BTs[NbBT - 1].nbtrdB = nbtrdB;
 		    BTs[NbBT - 1].nbwinB = nbwinB;
@@ -494,7 +493,6 @@ namespace BaseStrat
 		    BTs[NbBT - 1].nbTP = nbextTP;
 		    BTs[NbBT - 1].nbEOW = nbextEOW;
 		    BTs[NbBT - 1].nbEOD = nbextEOD;
-		    return ;
 		}
 
 		#region   ///////////////////////////////////////////////////////////   hf   /////////////////////
@@ -922,7 +920,6 @@ namespace BaseStrat
 		    BTs[NbBT - 1].Equity = bal + openprf;
 		    BTs[NbBT - 1].ClosePrf = bal;
 		    BTs[NbBT - 1].OpenPrf = openprf;
-		    BTs[NbBT - 1].DDMax = DDmax;
 		    BTs[NbBT - 1].DDMax = DDmax;
 		    BTs[NbBT - 1].nbTrd = nbtrdB + nbtrdS;
 		    BTs[NbBT - 1].nbtrdB = nbtrdB;

@@ -21,10 +21,6 @@ namespace BaseStrat
             {
                 MessageBox.Show("Choisir une stratégie");
             }
-            else if (FILE_NAME == "")
-            {
-                MessageBox.Show("Choisir un fichier data");
-            }
             else
             {
                 // efface BT existants
@@ -580,7 +576,6 @@ namespace BaseStrat
             BTs[NbBT - 1].Equity = this.bal + this.openprf;
             BTs[NbBT - 1].ClosePrf = this.bal;
             BTs[NbBT - 1].OpenPrf = openprf;
-            BTs[NbBT - 1].DDMax = DDmax;
             BTs[NbBT - 1].DDMax = DDmax;
             BTs[NbBT - 1].nbTrd = this.nbtrdB + this.nbtrdS;
             BTs[NbBT - 1].nbtrdB = this.nbtrdB;

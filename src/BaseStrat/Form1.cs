@@ -291,16 +291,8 @@ namespace BaseStrat
                     iStart1 = Environment.TickCount;
                     while (sr.Peek() > -1)
                     {
-                        if (it == 0)
-                        {
-                            s = sr.ReadLine();
-                            c = s.Split(charSeparators);
-                        }
-                        else
-                        {
-                            s = sr.ReadLine();
-                            c = s.Split(charSeparators);
-                        }
+                        s = sr.ReadLine();
+                        c = s.Split(charSeparators);
 
                         // Bytes are counted only during the first iterations, up to it == 100, to
                         // feed the line-count estimate.
@@ -525,8 +517,7 @@ namespace BaseStrat
         public int ConvertDateTimeToDateInt(DateTime dt)
         {
             // This gives yyyymmdd as an int. For example, 12 March 2014 gives 20140312.
-            int myInt = 10000 * dt.Year + 100 * dt.Month + dt.Day;
-            return myInt;
+            return 10000 * dt.Year + 100 * dt.Month + dt.Day;
         }
 
         public int ConvertDateTimeToTimeInt(DateTime dt, Boolean millOK)
@@ -540,7 +531,7 @@ namespace BaseStrat
 
         public string ConvertDateTimeToString2(DateTime dt)
         {
-            string y, m, d, h, mi, s, ms, mystr;
+            string y, m, d, h, mi, s, mystr;
 
             y = dt.Year.ToString();
             m = ConvertToStr(dt.Month, 2);
@@ -548,10 +539,8 @@ namespace BaseStrat
             h = ConvertToStr(dt.Hour, 2);
             mi = ConvertToStr(dt.Minute, 2);
             s = ConvertToStr(dt.Second, 2);
-            ms = ConvertToStr(dt.Millisecond, 3);
 
-            // Format ddmmyyyy-hhmmss, with no separators. The milliseconds are computed but not
-            // used here.
+            // Format ddmmyyyy-hhmmss, with no separators.
             mystr = d + m + y + "-" + h + mi + s;
             return mystr;
         }
