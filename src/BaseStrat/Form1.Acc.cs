@@ -1,9 +1,6 @@
 using System;
-using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using Backtest;
 using System.ComponentModel;
-using System.Linq;
 
 namespace BaseStrat
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using Backtest;
-using Microsoft.CSharp.RuntimeBinder;
 
 namespace BaseStrat
 {

@@ -1,20 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using System.Diagnostics.Eventing;
 using System.Windows.Forms.DataVisualization.Charting;
 using Backtest;
 using System.Globalization;
-using System.Drawing.Imaging;
 using System.Linq;
-
-using Microsoft.Win32; 
-using System.Security.Principal;
-using System.Data.SqlClient;
 
 namespace BaseStrat
 {

@@ -7,7 +7,6 @@ using Backtest;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
-using System.Drawing;
 
 namespace BaseStrat
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Backtest;
-using System.Globalization;
 
 
 namespace BaseStrat
