@@ -525,7 +525,7 @@ namespace BaseStrat
                                         firstExtUpdateEffectue = true;
                                         firstExtUpdate = false;
                                         exitpriceTS = ask[j];
-                                        // This mirrors line 374: TS points above the best ask
+                                        // This mirrors the buy side: TS points above the best ask
                                         // seen, minus commission.
                                         exitBETS = exitpriceTS + TS * point - (Com / at);
                                     }

@@ -28,7 +28,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         Series hitSeries;
         int hitIndex = -1;
         int dragStart = -1;
-        const int Margin = 40;
+        const int PlotMargin = 40;
 
         public Chart()
         {
@@ -62,7 +62,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             max = ys.Count == 0 ? 1 : ys.Max();
         }
 
-        Rectangle PlotArea { get { return new Rectangle(Margin, Margin, Math.Max(ClientSize.Width - 2 * Margin, 1), Math.Max(ClientSize.Height - 2 * Margin, 1)); } }
+        Rectangle PlotArea { get { return new Rectangle(PlotMargin, PlotMargin, Math.Max(ClientSize.Width - 2 * PlotMargin, 1), Math.Max(ClientSize.Height - 2 * PlotMargin, 1)); } }
 
         float ToPixelX(double x, double min, double max)
         {
@@ -89,7 +89,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             base.OnPaint(e);
             Graphics g = e.Graphics;
             if (Titles.Count > 0)
-                g.DrawString(Titles[0].Text, Titles[0].Font ?? Font, new SolidBrush(Titles[0].ForeColor), Margin, 5);
+                g.DrawString(Titles[0].Text, Titles[0].Font ?? Font, new SolidBrush(Titles[0].ForeColor), PlotMargin, 5);
             if (Area == null) return;
             Rectangle r = PlotArea;
             g.FillRectangle(new SolidBrush(Area.BackColor.IsEmpty ? Color.White : Area.BackColor), r);
