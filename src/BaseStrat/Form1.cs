@@ -185,7 +185,7 @@ namespace BaseStrat
             if (i1 != -1)
             {
                 Invoke((MethodInvoker)(() => checkBoxCorVal.Enabled = false));
-                for (int i = 0; i <= 6; i++)
+                for (int i = 0; i < devises.Length; i++)
                 {
                     i2 = FILE_NAME.IndexOf(devises[i]);
                     if (i2 != -1)
